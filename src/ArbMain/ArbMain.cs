@@ -8,11 +8,7 @@ using System.Reflection;
 using System.Resources;
 using CS_APS.src._31.Dlg_ArbEdit.DlgArbMain;
 using CS_APS.src._31.Dlg_ArbEdit.UCtrlCreate;
-using CS_APS.src._31.Dlg_ArbEdit.UCtrlDisp;
-using CS_APS.src._31.DlgBase;
-using CS_APS.src.JimGlobal;
 using Utility;
-using AWGFile;
 namespace ArbMain
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using DataCommon;
 using CustomControl;
-using CS_APS.src._11.UI_ARB.DlgWaveMemOperation;
 
 namespace ArbMain
 {

@@ -33,14 +33,14 @@ namespace CS_APS {
         private System.Windows.Forms.ToolStripStatusLabel StsLbl_Mode;
         private System.Windows.Forms.ToolStripStatusLabel StsLbl_Time;
         private CustomControl.CustomButton Btn_Setting;
-        private CS_APS.src._01.Main.UCtrlStatus UCtrl_Status;
-        private CS_APS.src._01.Main.UCtrlOperation UCtrl_Operation;
+        private CS_APS.UCtrlStatus UCtrl_Status;
+        private CS_APS.UCtrlOperation UCtrl_Operation;
         private System.Windows.Forms.ToolStripStatusLabel StsLbl_01;
         private System.Windows.Forms.ToolStripStatusLabel StsLbl_02;
         private System.Windows.Forms.ToolStripStatusLabel StsLbl_03;
         private System.Windows.Forms.ToolStripStatusLabel StsLbl_04;
-        private CS_APS.src._01.Main.FormSequence UCtrl_Seq;
-        private CS_APS.src._01.Main.FormRemote UCtrl_Remote;
+        private CS_APS.FormSequence UCtrl_Seq;
+        private CS_APS.FormRemote UCtrl_Remote;
         private System.Windows.Forms.Button button1;
 
         protected override void Dispose(bool disposing) {
@@ -58,9 +58,9 @@ namespace CS_APS {
             this.Tab_ViewChange = new System.Windows.Forms.TabControl();
             this.TabPage_01 = new System.Windows.Forms.TabPage();
             this.button1 = new System.Windows.Forms.Button();
-            this.UCtrl_Remote = new CS_APS.src._01.Main.FormRemote();
+            this.UCtrl_Remote = new CS_APS.FormRemote();
             this.TabPage_03 = new System.Windows.Forms.TabPage();
-            this.UCtrl_Seq = new CS_APS.src._01.Main.FormSequence();
+            this.UCtrl_Seq = new CS_APS.FormSequence();
             this.Bar_Status = new System.Windows.Forms.StatusStrip();
             this.StsLbl_01 = new System.Windows.Forms.ToolStripStatusLabel();
             this.StsLbl_Equipment = new System.Windows.Forms.ToolStripStatusLabel();
@@ -71,8 +71,8 @@ namespace CS_APS {
             this.StsLbl_Mode = new System.Windows.Forms.ToolStripStatusLabel();
             this.StsLbl_04 = new System.Windows.Forms.ToolStripStatusLabel();
             this.StsLbl_Time = new System.Windows.Forms.ToolStripStatusLabel();
-            this.UCtrl_Operation = new CS_APS.src._01.Main.UCtrlOperation();
-            this.UCtrl_Status = new CS_APS.src._01.Main.UCtrlStatus();
+            this.UCtrl_Operation = new CS_APS.UCtrlOperation();
+            this.UCtrl_Status = new CS_APS.UCtrlStatus();
             this.Btn_Setting = new CustomControl.CustomButton();
             this.Tab_ViewChange.SuspendLayout();
             this.TabPage_01.SuspendLayout();

@@ -4,29 +4,6 @@ using System.Windows.Forms;
 
 namespace DataArbMain
 {
-	//***********NORLATO Ver1.5 X軸種別列挙
-	public enum EnumArbUnitTypeX
-	{
-		Addr = 0,
-		Time = 1,
-		User = 2,
-	};
-
-	//***********NORLATO Ver1.5 Y軸種別列挙
-	public enum EnumArbUnitTypeY
-	{
-		Data = 0,
-		Volt = 1,
-		User = 2
-	};
-
-	//***********NORLATO Ver1.5 軸データ・リソース列挙
-	public enum EnumUserUnitID
-	{
-		Min	= 0,
-		Max	= 1,
-		Name = 2
-	};
 
 	//***********NORLATO Ver1.5 軸データ構造体
 	public struct tagUserUnit
@@ -75,17 +52,6 @@ namespace DataArbMain
 			}
 		}
 	};
-
-	//***********NORLATO Ver1.5 単位変換データ格納構造体
-	public struct tagUnitData
-    {
-		public double Freq;
-		public double Volt;
-		public EnumArbUnitTypeX utx;
-		public EnumArbUnitTypeY uty;
-		public tagUserUnit userx;
-		public tagUserUnit usery;
-	}
 
 	//***********NORLATO Ver1.5 動作設定クラス
 	public class ArbSetting

@@ -1,60 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics.Contracts;
-using NationalInstruments.VisaNS;
 using DataCommon;
-using DataMain;
 
 namespace DataRemote {
-    /// <summary>
-    /// 共通データテーブルのデータID定義
-    /// </summary>
-    public enum EnumCommonDataID {
-        /// <summary>
-        /// The member order is the array index in cmn_rng and cmn_cmd. Inserting or reordering
-        /// members shifts every table row, so the constructor and ChangeModelDataType must be kept
-        /// in step with it.
-        /// </summary>
-        Function,
-        PhaseClock,
-        Gain,
-        Phase,
-        CurrAve,
-        CurrPeakP,
-        CurrPeakN,
-        VoltP,
-        VoltN,
-        Frequ,
-        FrequP,
-        FrequN,
-    }
-
-
-    /// <summary>
-    /// 任意データテーブルのデータID定義
-    /// </summary>
-    public enum EnumAreaDataID {
-        /// <summary>
-        /// The order is the index into area_rng and area_cmd. Each member needs an entry in both
-        /// range rows and in area_cmd.
-        /// </summary>
-        Voltage,
-        OutCurr,
-        Offset,
-    }
-
-    /// <summary>
-    /// パラメータ
-    /// </summary>
-    public enum EnumRmtPrmCmd {
-        /// <summary>
-        /// The order is the index into cmd_prm.
-        /// </summary>
-        Model,
-        InRange,
-        MeasRange,
-    }
-
     /// <summary>
     /// リモート制御データテーブル定義
     /// </summary>
@@ -79,59 +28,59 @@ namespace DataRemote {
             //===電圧レンジ
             //---80Apk
             cmn_rng[(int)EnumRange.V] = new tagDataRange[Enum.GetValues(typeof(EnumCommonDataID)).Length];
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.Function] = new tagDataRange(0, 18, 0, 0);              //ﾌｧﾝｸｼｮﾝﾓｰﾄﾞ
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.PhaseClock] = new tagDataRange(0, 1, 1, 0);             //ｸﾛｯｸﾓｰﾄﾞ
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.Gain] = new tagDataRange(0, 2200, 1000, 1);             //ｹﾞｲﾝ(1KHｱﾝﾌﾟ)
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.Phase] = new tagDataRange(0, 3599, 0, 1);               //電気角
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.CurrAve] = new tagDataRange(10, 105, 105, 1);           //最大電流
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.CurrPeakP] = new tagDataRange(100, 420, 420, 1);        //ﾋﾟｰｸ電流(+)
+            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.wave_type] = new tagDataRange(0, 18, 0, 0);              //ﾌｧﾝｸｼｮﾝﾓｰﾄﾞ
+            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.inp_sync_type] = new tagDataRange(0, 1, 1, 0);             //ｸﾛｯｸﾓｰﾄﾞ
+            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 2200, 1000, 1);             //ｹﾞｲﾝ(1KHｱﾝﾌﾟ)
+            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.phase_start] = new tagDataRange(0, 3599, 0, 1);               //電気角
+            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.curr_lim_avg] = new tagDataRange(10, 105, 105, 1);           //最大電流
+            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(100, 420, 420, 1);        //ﾋﾟｰｸ電流(+)
             // The negative peak limit mirrors the positive one. The bounds are -420 to -100, and
             // the default is the widest value, -420.
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.CurrPeakN] = new tagDataRange(-420, -100, -420, 1);     //ﾋﾟｰｸ電流(-)
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.VoltP] = new tagDataRange(1, 2200, 2200, 1);            //最大電圧
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.VoltN] = new tagDataRange(-2200, -1, -2200, 1);         //最小電圧
+            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-420, -100, -420, 1);     //ﾋﾟｰｸ電流(-)
+            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(1, 2200, 2200, 1);            //最大電圧
+            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-2200, -1, -2200, 1);         //最小電圧
             // Frequ defaults to 500 inside 10..5500. FrequP defaults to the top of the range and
             // FrequN to the bottom, so the initial limit window spans the full range.
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.Frequ] = new tagDataRange(10, 5500, 500, 1);            //周波数(1.5KHｱﾝﾌﾟ)
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.FrequP] = new tagDataRange(10, 5500, 5500, 1);          //最大周波数
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.FrequN] = new tagDataRange(10, 5500, 10, 1);            //最小周波数
+            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.freq] = new tagDataRange(10, 5500, 500, 1);            //周波数(1.5KHｱﾝﾌﾟ)
+            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.freq_lim_high] = new tagDataRange(10, 5500, 5500, 1);          //最大周波数
+            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.freq_lim_low] = new tagDataRange(10, 5500, 10, 1);            //最小周波数
             //---40Apk
             cmn_rng[(int)EnumRange.I] = new tagDataRange[Enum.GetValues(typeof(EnumCommonDataID)).Length];
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.Function] = new tagDataRange(0, 20, 0, 0);              //ﾌｧﾝｸｼｮﾝﾓｰﾄﾞ
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.PhaseClock] = new tagDataRange(0, 1, 1, 0);             //ｸﾛｯｸﾓｰﾄﾞ
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.Gain] = new tagDataRange(0, 4400, 2000, 1);             //ｹﾞｲﾝ(両振り)
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.Phase] = new tagDataRange(0, 3599, 0, 1);               //電気角
+            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.wave_type] = new tagDataRange(0, 20, 0, 0);              //ﾌｧﾝｸｼｮﾝﾓｰﾄﾞ
+            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.inp_sync_type] = new tagDataRange(0, 1, 1, 0);             //ｸﾛｯｸﾓｰﾄﾞ
+            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 4400, 2000, 1);             //ｹﾞｲﾝ(両振り)
+            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.phase_start] = new tagDataRange(0, 3599, 0, 1);               //電気角
             // The 40Apk range halves the 80Apk current limits, so 105 becomes 53, 420 becomes 210
             // and 100 becomes 50.
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.CurrAve] = new tagDataRange(10, 53, 53, 1);             //最大電流
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.CurrPeakP] = new tagDataRange(50, 210, 210, 1);         //ﾋﾟｰｸ電流(+)
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.CurrPeakN] = new tagDataRange(-210, -50, -210, 1);      //ﾋﾟｰｸ電流(-)
+            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.curr_lim_avg] = new tagDataRange(10, 53, 53, 1);             //最大電流
+            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(50, 210, 210, 1);         //ﾋﾟｰｸ電流(+)
+            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-210, -50, -210, 1);      //ﾋﾟｰｸ電流(-)
             // The 40Apk range doubles the 80Apk voltage limits, so 2200 becomes 4400.
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.VoltP] = new tagDataRange(1, 4400, 4400, 1);            //最大電圧
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.VoltN] = new tagDataRange(-4400, -1, -4400, 1);         //最小電圧
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.Frequ] = new tagDataRange(10, 5500, 500, 1);            //周波数(1.5KHｱﾝﾌﾟ)
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.FrequP] = new tagDataRange(10, 5500, 5500, 1);          //最大周波数
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.FrequN] = new tagDataRange(10, 5500, 10, 1);            //最小周波数
+            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(1, 4400, 4400, 1);            //最大電圧
+            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-4400, -1, -4400, 1);         //最小電圧
+            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.freq] = new tagDataRange(10, 5500, 500, 1);            //周波数(1.5KHｱﾝﾌﾟ)
+            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.freq_lim_high] = new tagDataRange(10, 5500, 5500, 1);          //最大周波数
+            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.freq_lim_low] = new tagDataRange(10, 5500, 10, 1);            //最小周波数
 
             //===任意テーブル
             //===電圧レンジ
             //---80Apk
             area_rng[(int)EnumRange.V] = new tagDataRange[Enum.GetValues(typeof(EnumAreaDataID)).Length];
-            area_rng[(int)EnumRange.V][(int)EnumAreaDataID.Voltage] = new tagDataRange(0, 1550, 0, 1);           //Ch1振幅
+            area_rng[(int)EnumRange.V][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 1550, 0, 1);           //Ch1振幅
             // The Ch2 maximum is twice the offset span limit of this range: 4400 against ±2200.
-            area_rng[(int)EnumRange.V][(int)EnumAreaDataID.OutCurr] = new tagDataRange(0, 4400, 0, 1);           //Ch2振幅
-            area_rng[(int)EnumRange.V][(int)EnumAreaDataID.Offset] = new tagDataRange(-2200, 2200, 0, 1);        //offset
+            area_rng[(int)EnumRange.V][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 4400, 0, 1);           //Ch2振幅
+            area_rng[(int)EnumRange.V][(int)EnumAreaDataID.offset] = new tagDataRange(-2200, 2200, 0, 1);        //offset
             //---40Apk
             area_rng[(int)EnumRange.I] = new tagDataRange[Enum.GetValues(typeof(EnumAreaDataID)).Length];
-            area_rng[(int)EnumRange.I][(int)EnumAreaDataID.Voltage] = new tagDataRange(0, 3100, 0, 1);           //Ch1振幅
-            area_rng[(int)EnumRange.I][(int)EnumAreaDataID.OutCurr] = new tagDataRange(0, 8800, 0, 1);           //Ch2振幅
-            area_rng[(int)EnumRange.I][(int)EnumAreaDataID.Offset] = new tagDataRange(-4400, 4400, 0, 1);        //offset
+            area_rng[(int)EnumRange.I][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 3100, 0, 1);           //Ch1振幅
+            area_rng[(int)EnumRange.I][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 8800, 0, 1);           //Ch2振幅
+            area_rng[(int)EnumRange.I][(int)EnumAreaDataID.offset] = new tagDataRange(-4400, 4400, 0, 1);        //offset
 
             //===パラメータコマンド
-            cmd_prm[(int)EnumRmtPrmCmd.Model] = ":MODE";
+            cmd_prm[(int)EnumRmtPrmCmd.Mode] = ":MODE";
             // These strings are sent as entered and are indexed by EnumRmtPrmCmd.
-            cmd_prm[(int)EnumRmtPrmCmd.InRange] = ":VOLTage:RANGe";
-            cmd_prm[(int)EnumRmtPrmCmd.MeasRange] = ":DISPlay:MEASure:MODE";
+            cmd_prm[(int)EnumRmtPrmCmd.Range] = ":VOLTage:RANGe";
+            cmd_prm[(int)EnumRmtPrmCmd.Measur] = ":DISPlay:MEASure:MODE";
 
             //===オペレーションコマンド
             cmd_ope[(int)EnumRmtOpeCmd.Reset] = "*RST";
@@ -139,23 +88,23 @@ namespace DataRemote {
             cmd_ope[(int)EnumRmtOpeCmd.Save] = "*SAV";
 
             //===共通データテーブルのコマンド
-            cmn_cmd[(int)EnumCommonDataID.Function] = ":SOURce:FUNCtion";
-            cmn_cmd[(int)EnumCommonDataID.PhaseClock] = ":SOURce:PHASe:CLOCk";
-            cmn_cmd[(int)EnumCommonDataID.Gain] = ":INPut:GAIN";
-            cmn_cmd[(int)EnumCommonDataID.Phase] = ":SOURce:PHASe";
-            cmn_cmd[(int)EnumCommonDataID.CurrAve] = ":SOURce:CURRent:LIMit:AVErage";
-            cmn_cmd[(int)EnumCommonDataID.CurrPeakP] = ":SOURce:CURRent:LIMit:PEAK:HIGH";
-            cmn_cmd[(int)EnumCommonDataID.CurrPeakN] = ":SOURce:CURRent:LIMit:PEAK:LOW";
-            cmn_cmd[(int)EnumCommonDataID.VoltP] = ":SOURce:VOLTage:LIMit:HIGH";
-            cmn_cmd[(int)EnumCommonDataID.VoltN] = ":SOURce:VOLTage:LIMit:LOW";
-            cmn_cmd[(int)EnumCommonDataID.Frequ] = ":SOURce:FREQuency";
-            cmn_cmd[(int)EnumCommonDataID.FrequP] = ":SOURce:FREQuency:LIMit:HIGH";
-            cmn_cmd[(int)EnumCommonDataID.FrequN] = ":SOURce:FREQuency:LIMit:LOW";
+            cmn_cmd[(int)EnumCommonDataID.wave_type] = ":SOURce:FUNCtion";
+            cmn_cmd[(int)EnumCommonDataID.inp_sync_type] = ":SOURce:PHASe:CLOCk";
+            cmn_cmd[(int)EnumCommonDataID.inp_gain] = ":INPut:GAIN";
+            cmn_cmd[(int)EnumCommonDataID.phase_start] = ":SOURce:PHASe";
+            cmn_cmd[(int)EnumCommonDataID.curr_lim_avg] = ":SOURce:CURRent:LIMit:AVErage";
+            cmn_cmd[(int)EnumCommonDataID.curr_lim_high] = ":SOURce:CURRent:LIMit:PEAK:HIGH";
+            cmn_cmd[(int)EnumCommonDataID.curr_lim_low] = ":SOURce:CURRent:LIMit:PEAK:LOW";
+            cmn_cmd[(int)EnumCommonDataID.volt_vpp_high] = ":SOURce:VOLTage:LIMit:HIGH";
+            cmn_cmd[(int)EnumCommonDataID.volt_vpp_low] = ":SOURce:VOLTage:LIMit:LOW";
+            cmn_cmd[(int)EnumCommonDataID.freq] = ":SOURce:FREQuency";
+            cmn_cmd[(int)EnumCommonDataID.freq_lim_high] = ":SOURce:FREQuency:LIMit:HIGH";
+            cmn_cmd[(int)EnumCommonDataID.freq_lim_low] = ":SOURce:FREQuency:LIMit:LOW";
 
             //===任意データテーブルのコマンド
-            area_cmd[(int)EnumAreaDataID.Voltage] = ":SOURce:VOLTage";
-            area_cmd[(int)EnumAreaDataID.OutCurr] = ":SOURce:VOLTage";
-            area_cmd[(int)EnumAreaDataID.Offset] = ":SOURce:VOLTage:OFFSet";
+            area_cmd[(int)EnumAreaDataID.volt_vrms] = ":SOURce:VOLTage";
+            area_cmd[(int)EnumAreaDataID.volt_vpp] = ":SOURce:VOLTage";
+            area_cmd[(int)EnumAreaDataID.offset] = ":SOURce:VOLTage:OFFSet";
 
             //===測定モニタデータテーブルのコマンド
             meas_cmd[(int)EnumMeasData.Urms] = ":MEASure:VOLTage:AVErage?";
@@ -235,61 +184,61 @@ namespace DataRemote {
             if ((byte)mt == 0) {
                 //===電圧レンジ
                 //---80Apk
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.Gain] = new tagDataRange(0, 2200, 1000, 1);        //ｹﾞｲﾝ(1KHｱﾝﾌﾟ)
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.CurrPeakP] = new tagDataRange(100, 420, 420, 1);        //ﾋﾟｰｸ電流(+)
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.CurrPeakN] = new tagDataRange(-420, -100, -420, 1);     //ﾋﾟｰｸ電流(-)
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.VoltP] = new tagDataRange(1, 2200, 2200, 1);        //最大電圧
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.VoltN] = new tagDataRange(-2200, -1, -2200, 1);     //最小電圧
+                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 2200, 1000, 1);        //ｹﾞｲﾝ(1KHｱﾝﾌﾟ)
+                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(100, 420, 420, 1);        //ﾋﾟｰｸ電流(+)
+                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-420, -100, -420, 1);     //ﾋﾟｰｸ電流(-)
+                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(1, 2200, 2200, 1);        //最大電圧
+                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-2200, -1, -2200, 1);     //最小電圧
                 //---40Apk
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.Gain] = new tagDataRange(0, 4400, 2000, 1);        //ｹﾞｲﾝ(両振り)
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.CurrPeakP] = new tagDataRange(50, 210, 210, 1);         //ﾋﾟｰｸ電流(+)
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.CurrPeakN] = new tagDataRange(-210, -50, -210, 1);      //ﾋﾟｰｸ電流(-)
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.VoltP] = new tagDataRange(1, 4400, 4400, 1);        //最大電圧
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.VoltN] = new tagDataRange(-4400, -1, -4400, 1);     //最小電圧
+                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 4400, 2000, 1);        //ｹﾞｲﾝ(両振り)
+                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(50, 210, 210, 1);         //ﾋﾟｰｸ電流(+)
+                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-210, -50, -210, 1);      //ﾋﾟｰｸ電流(-)
+                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(1, 4400, 4400, 1);        //最大電圧
+                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-4400, -1, -4400, 1);     //最小電圧
 
                 //===任意テーブル
                 //===電圧レンジ
                 //---80Apk
-                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.Voltage] = new tagDataRange(0, 1550, 0, 1);           //Ch1振幅
-                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.OutCurr] = new tagDataRange(0, 4400, 0, 1);           //Ch2振幅
-                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.Offset] = new tagDataRange(-2200, 2200, 0, 1);        //offset
+                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 1550, 0, 1);           //Ch1振幅
+                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 4400, 0, 1);           //Ch2振幅
+                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.offset] = new tagDataRange(-2200, 2200, 0, 1);        //offset
                 //---40Apk
-                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.Voltage] = new tagDataRange(0, 3100, 0, 1);           //Ch1振幅
-                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.OutCurr] = new tagDataRange(0, 8800, 0, 1);           //Ch2振幅
-                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.Offset] = new tagDataRange(-4400, 4400, 0, 1);        //offset
+                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 3100, 0, 1);           //Ch1振幅
+                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 8800, 0, 1);           //Ch2振幅
+                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.offset] = new tagDataRange(-4400, 4400, 0, 1);        //offset
 
             } else {
                 //HIGH側:156/52
                 //===電圧レンジ
                 //---80Apk
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.Gain] = new tagDataRange(0, 2000, 1000, 1);        //ｹﾞｲﾝ(1KHｱﾝﾌﾟ)
+                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 2000, 1000, 1);        //ｹﾞｲﾝ(1KHｱﾝﾌﾟ)
                 // The peak current limits are the same in both variants. They are rewritten with
                 // the same ranges so each branch lists the full set it owns.
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.CurrPeakP] = new tagDataRange(100, 420, 420, 1);        //ﾋﾟｰｸ電流(+)
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.CurrPeakN] = new tagDataRange(-420, -100, -420, 1);     //ﾋﾟｰｸ電流(-)
+                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(100, 420, 420, 1);        //ﾋﾟｰｸ電流(+)
+                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-420, -100, -420, 1);     //ﾋﾟｰｸ電流(-)
                 // In the high variant the voltage limit can't go as close to zero. The minimum is
                 // 50, against 1 for the low variant, and the upper bound drops from 2200 to 2000.
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.VoltP] = new tagDataRange(50, 2000, 2000, 1);        //最大電圧
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.VoltN] = new tagDataRange(-2000, -50, -2000, 1);     //最小電圧
+                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(50, 2000, 2000, 1);        //最大電圧
+                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-2000, -50, -2000, 1);     //最小電圧
                 //---40Apk
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.Gain] = new tagDataRange(0, 4000, 2000, 1);        //ｹﾞｲﾝ(両振り)
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.CurrPeakP] = new tagDataRange(50, 210, 210, 1);         //ﾋﾟｰｸ電流(+)
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.CurrPeakN] = new tagDataRange(-210, -50, -210, 1);      //ﾋﾟｰｸ電流(-)
+                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 4000, 2000, 1);        //ｹﾞｲﾝ(両振り)
+                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(50, 210, 210, 1);         //ﾋﾟｰｸ電流(+)
+                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-210, -50, -210, 1);      //ﾋﾟｰｸ電流(-)
                 // The high variant reaches the 4000 limit used in the 40Apk range, twice the 2000
                 // of the 80Apk range, which is the same ratio as in the low variant.
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.VoltP] = new tagDataRange(100, 4000, 4000, 1);        //最大電圧
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.VoltN] = new tagDataRange(-4000, -100, -4000, 1);     //最小電圧
+                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(100, 4000, 4000, 1);        //最大電圧
+                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-4000, -100, -4000, 1);     //最小電圧
 
                 //===任意テーブル
                 //===電圧レンジ
                 //---80Apk
-                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.Voltage] = new tagDataRange(0, 1400, 0, 1);           //Ch1振幅
-                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.OutCurr] = new tagDataRange(0, 4000, 0, 1);           //Ch2振幅
-                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.Offset] = new tagDataRange(-2000, 2000, 0, 1);        //offset
+                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 1400, 0, 1);           //Ch1振幅
+                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 4000, 0, 1);           //Ch2振幅
+                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.offset] = new tagDataRange(-2000, 2000, 0, 1);        //offset
                 //---40Apk
-                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.Voltage] = new tagDataRange(0, 2800, 0, 1);           //Ch1振幅
-                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.OutCurr] = new tagDataRange(0, 8000, 0, 1);           //Ch2振幅
-                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.Offset] = new tagDataRange(-4000, 4000, 0, 1);        //offset
+                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 2800, 0, 1);           //Ch1振幅
+                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 8000, 0, 1);           //Ch2振幅
+                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.offset] = new tagDataRange(-4000, 4000, 0, 1);        //offset
 
             }
             return;

@@ -8,15 +8,6 @@ namespace RCComm
 	using DataSequence;
 	using CS_APS.Properties;
 
-	// コミュニケーション進捗開始ハンドラの宣言
-	public delegate void CommProgressStartHdr(EnumCommProgType type, int max);
-
-	// コミュニケーション進捗更新ハンドラの宣言
-	public delegate void CommProgressNoticeHdr(int pos);
-
-	// コミュニケーション通信エラーハンドラの宣言
-	public delegate void CommErrorNoticeHdr(string str, string title);
-
 	public class RemoteControlMgr
 	{
 		///==========================================================================

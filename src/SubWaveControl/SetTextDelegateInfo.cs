@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using CS_APS.SubForm.Customize.PULSE_LiveScanPH;
 
 namespace SubWaveControl
 {

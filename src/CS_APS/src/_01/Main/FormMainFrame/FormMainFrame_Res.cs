@@ -1,6 +1,5 @@
 using System.Diagnostics;            // Debug
 using System.ComponentModel;         // EditorBrowsableAttribute
-using NationalInstruments.VisaNS;
 using DataCommon;
 
 namespace CS_APS.src._01.Main.FormMainFrame
