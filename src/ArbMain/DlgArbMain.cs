@@ -78,8 +78,8 @@ namespace ArbMain
             if (UserMessage.UserMessageBox(this, 
                                        DlgArbMain_Res.ArbAskMsg_EndConfirm, 
                                        DlgArbMain_Res.ArbAskMsgTitle_EndConfirm, 
-                                       EnumIconType.Question, 
-                                       EnumBtnType.OkCancel) != DialogResult.OK)
+                                       EnumIconType.ICON_QUESTION, 
+                                       EnumBtnType.BTN_OK_CAN) != DialogResult.OK)
             {
                 // Close cancel
                 e.Cancel = true;
@@ -90,7 +90,7 @@ namespace ArbMain
         {
             if (m_TextEnterHdr != null)
             {
-                m_TextEnterHdr((TextBox)sender);
+                m_TextEnterHdr.Invoke((TextBox)sender);
             }
         }
         // Create
@@ -547,7 +547,7 @@ namespace ArbMain
 
                 // X UNIT
                 BitConverter.GetBytes((Int16)m_ArbSetting.UnitTypeX).CopyTo(byData, 274);//user_setup_unit_xtype
-                BitConverter.GetBytes(m_ArbSetting.UserMinY).CopyTo(byData, 276);//user_xstart
+                BitConverter.GetBytes(m_ArbSetting.UserMinX).CopyTo(byData, 276);//user_xstart
                 BitConverter.GetBytes(m_ArbSetting.UserMaxX).CopyTo(byData, 284);//user_xend
 
                 BitConverter.GetBytes((Int16)m_ArbSetting.UnitTypeY).CopyTo(byData, 292);//user_setup_unit_ztype
@@ -564,7 +564,7 @@ namespace ArbMain
                 // reads the header.
                 fixed (byte* publicByte = byData)
                 {
-                    int retErr = Declare.DllFunc.Save0105File(strFileName, (int)publicByte, UCtrl_MainWave.MemHndl);
+                    int retErr = Declare.DllFunc.Save0105File(strFileName, (IntPtr)publicByte, UCtrl_MainWave.MemHndl);
                     if (retErr != 0)
                     {
                         ErrorMsgManager.ShowErrMessageBox(ErrorCode.FileWriteFailer);
@@ -632,7 +632,7 @@ namespace ArbMain
             {
                 fixed (byte* publicByte = byData)
                 {
-                    int retErr = Declare.DllFunc.Read0105File(strFileName, (int)publicByte, UCtrl_MainWave.MemHndl);
+                    int retErr = Declare.DllFunc.Read0105File(strFileName, (IntPtr)publicByte, UCtrl_MainWave.MemHndl);
                     if (retErr != 0)
                     {
                         ErrorMsgManager.ShowErrMessageBox(ErrorCode.FileReadFailer);

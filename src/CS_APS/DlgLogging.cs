@@ -86,9 +86,9 @@ namespace CS_APS
                     {   // SC_CLOSE
                         if (m_RmtComm.IsMesMonitor())
                         {   // 測定中
-                            // Any result other than Yes keeps the window open and measurement
+                            // Any result other than OK keeps the window open and measurement
                             // running.
-                            if (Utility.UserMessage.UserMessageBox(this, DlgLogging_Res.Msg_StopAndCloseView, DlgLogging_Res.MsgTitle_StopAndCloseView, Utility.EnumIconType.Notification, Utility.EnumBtnType.okCancel) != DialogResult.Yes)
+                            if (Utility.UserMessage.UserMessageBox(this, DlgLogging_Res.Msg_StopAndCloseView, DlgLogging_Res.MsgTitle_StopAndCloseView, Utility.EnumIconType.ICON_INFOMATION, Utility.EnumBtnType.BTN_OK_CAN) != DialogResult.OK)
                             {   // キャンセル
                                 m.Result = IntPtr.Zero;
                                 return;

@@ -323,8 +323,8 @@ namespace CS_APS
                 UserMessage.UserMessageBox(this.Parent,
                                             DlgLoggingSetting_Res.Msg_SelectDisplayMeasure,
                                             DlgLoggingSetting_Res.MsgTitle_SelectDisplayMeasure,
-                                            EnumIconType.Information, 
-                                            EnumBtnType.APS_OK);
+                                            EnumIconType.ICON_INFOMATION, 
+                                            EnumBtnType.BTN_OKONLY);
                 Cmb_Measure.Select();
                 return;
             }
@@ -341,8 +341,8 @@ namespace CS_APS
                 result = UserMessage.UserMessageBox(this.Parent,
                                                         DlgLoggingSetting_Res.Msg_InvalidLogFolderPath,
                                                         DlgLoggingSetting_Res.MsgTitle_InvalidLogFolderPath,
-                                                        EnumIconType.Error, 
-                                                        EnumBtnType.APS_YesNo);
+                                                        EnumIconType.ICON_ERROR, 
+                                                        EnumBtnType.BTN_YESNO);
                 // No keeps the dialog open for correction. Yes continues saving, but with logging
                 // switched off.
                 if(result != DialogResult.Yes)
@@ -369,8 +369,8 @@ namespace CS_APS
                     UserMessage.UserMessageBox(this.Parent,
                                                 string.Format(Resources.CmnMsg_EnterWithinVal, 1, 300),
                                                 Resources.CmnMsgTitle_EnterWithinVal,
-                                                EnumIconType.Information, 
-                                                EnumBtnType.APS_OK);
+                                                EnumIconType.ICON_INFOMATION, 
+                                                EnumBtnType.BTN_OKONLY);
                 }
             }
             catch
@@ -380,8 +380,8 @@ namespace CS_APS
                 UserMessage.UserMessageBox(this.Parent,
                                             Resources.CmnMsg_EnterNumVal,
                                             Resources.CmnMsgTitle_EnterNumVal,
-                                            EnumIconType.Information, 
-                                            EnumBtnType.APS_OK);
+                                            EnumIconType.ICON_INFOMATION, 
+                                            EnumBtnType.BTN_OKONLY);
             }
             // ロギング間隔のチェックNGの場合
             if (0 >= loggingInt)

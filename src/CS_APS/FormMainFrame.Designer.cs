@@ -378,8 +378,8 @@ namespace CS_APS {
             if (Utility.UserMessage.UserMessageBox(Parent,
                                                    FormMainFrame_Res.Msg_ExitProgram,
                                                    FormMainFrame_Res.MsgTitle_ExitProgram,
-                                                   Utility.EnumIconType.QUESTION,
-                                                   Utility.EnumBtnType.YES_NO) != DialogResult.Yes)
+                                                   Utility.EnumIconType.ICON_QUESTION,
+                                                   Utility.EnumBtnType.BTN_YESNO) != DialogResult.Yes)
             {
                 e.Cancel = true;
                 return;
@@ -390,7 +390,7 @@ namespace CS_APS {
                 Utility.UserMessage.UserMessageBox(this,
                                                    FormMainFrame_Res.Msg_CloseLogging,
                                                    FormMainFrame_Res.MsgTitle_CloseLogging,
-                                                   Utility.EnumIconType.INFORMATION);
+                                                   Utility.EnumIconType.ICON_INFOMATION);
                 e.Cancel = true;
                 return;
             }
@@ -450,7 +450,7 @@ namespace CS_APS {
                 Utility.UserMessage.UserMessageBox(this,
                                                    FormMainFrame_Res.Msg_CloseLogging,
                                                    FormMainFrame_Res.MsgTitle_CloseLogging,
-                                                   Utility.EnumIconType.INFORMATION);
+                                                   Utility.EnumIconType.ICON_INFOMATION);
                 e.Cancel = true;
                 return;
             }
@@ -516,7 +516,7 @@ namespace CS_APS {
                 Utility.UserMessage.UserMessageBox(this,
                                                    FormMainFrame_Res.Msg_CloseLogging,
                                                    FormMainFrame_Res.MsgTitle_CloseLogging,
-                                                   Utility.EnumIconType.INFORMATION);
+                                                   Utility.EnumIconType.ICON_INFOMATION);
                 return;
             }
 
@@ -563,7 +563,7 @@ namespace CS_APS {
         // REMOTE CONTROL Common Data 通知ハンドラ
         private void OnChangeCmnData(DataCommon.EnumDataCmnNoticeID id) {
             switch (id) {
-            case DataCommon.EnumDataCmnNoticeID.Init:    // REMOTE DATA：初期化
+            case DataCommon.EnumDataCmnNoticeID.SysSetting:    // REMOTE DATA：初期化
                 // ステータスバー設定
                 StsLbl_Equipment.Text = DataCommon.EnumTextMgr.GetDispText(m_CmnData.Model);            // 機種設定
                 StsLbl_Type.Text      = DataCommon.EnumTextMgr.GetDispText(m_CmnData.RemoteCtrlIF);     // 接続設定
@@ -663,7 +663,7 @@ namespace CS_APS {
         // REMOTE CONTROL Remote Data 通知ハンドラ
         private void OnChangeRmtData(DataRemote.EnumDataRmtNoticeID id) {
             switch (id) {
-            case DataRemote.EnumDataRmtNoticeID.Init:   // REMOTE DATA：初期化
+            case DataRemote.EnumDataRmtNoticeID.Mode:   // REMOTE DATA：初期化
                 UCtrl_Remote.ChangeSystemSetting();     // 機種切替でインターフェース変更
                 UCtrl_Remote.UpdateSetting();
                 m_dlgLogging.CreateGridColumn();        // Loggingダイアログカラムクリア
@@ -730,6 +730,7 @@ namespace CS_APS {
             if (m_dlgLogging.Visible) {
                 m_dlgLogging.Select();  return;
             }
+            if (m_dlgLogging.IsDisposed) m_dlgLogging = new DlgLogging(ref m_CmnData, ref m_RmtData, ref m_RCMgr);
             m_dlgLogging.CreateGridColumn();
             m_dlgLogging.Show();
 

@@ -960,13 +960,13 @@ namespace CS_APS
             {
                 // 現在値に戻す
                 Cmb_Mode.SelectedItem = EnumTextMgr.GetDispText(m_pRmtData.Mode);
-                UserMessage.UserMessageBox(this, FormRemote_Res.Msg_SelectAfterOutpOff, FormRemote_Res.MsgTitle_SelectAfterOutpOff, EnumIconType.Info);
+                UserMessage.UserMessageBox(this, FormRemote_Res.Msg_SelectAfterOutpOff, FormRemote_Res.MsgTitle_SelectAfterOutpOff, EnumIconType.ICON_INFOMATION);
                 return;
             }
             else
             {
                 // コンポーネント クリア
-                if (UserMessage.UserMessageBox(this.Parent, FormRemote_Res.Msg_SettingReset, FormRemote_Res.MsgTitle_SettingReset, EnumIconType.Question, EnumBtnType.YesNo) != DialogResult.Yes)
+                if (UserMessage.UserMessageBox(this.Parent, FormRemote_Res.Msg_SettingReset, FormRemote_Res.MsgTitle_SettingReset, EnumIconType.ICON_QUESTION, EnumBtnType.BTN_YESNO) != DialogResult.Yes)
                 {
                     // 現在値に戻す
                     Cmb_Mode.SelectedItem = EnumTextMgr.GetDispText(m_pRmtData.Mode);
@@ -1017,12 +1017,12 @@ namespace CS_APS
                 {
                     Radio_Range200.Checked = true;
                 }
-                UserMessage.UserMessageBox(this, FormRemote_Res.Msg_SelectAfterOutpOff, FormRemote_Res.MsgTitle_SelectAfterOutpOff, EnumIconType.Info);
+                UserMessage.UserMessageBox(this, FormRemote_Res.Msg_SelectAfterOutpOff, FormRemote_Res.MsgTitle_SelectAfterOutpOff, EnumIconType.ICON_INFOMATION);
                 return;
             }
             else
             {
-                if (UserMessage.UserMessageBox(this.Parent, FormRemote_Res.Msg_SettingReset, FormRemote_Res.MsgTitle_SettingReset, EnumIconType.Question, EnumBtnType.YesNo) != DialogResult.Yes)
+                if (UserMessage.UserMessageBox(this.Parent, FormRemote_Res.Msg_SettingReset, FormRemote_Res.MsgTitle_SettingReset, EnumIconType.ICON_QUESTION, EnumBtnType.BTN_YESNO) != DialogResult.Yes)
                 {
                     // 現在値に戻す
                     if (m_pRmtData.Range == EnumRange.V100)
@@ -1500,7 +1500,7 @@ namespace CS_APS
                     if (!m_ArbPopups[i].IsDisposed)
                     {
                         // メインに戻るので、パターンエディットを終了しろ
-                        UserMessage.UserMessageBox(this, FormRemote_Res.Msg_CloseArbEdit, FormRemote_Res.MsgTitle_CloseArbEdit, EnumIconType.Info);
+                        UserMessage.UserMessageBox(this, FormRemote_Res.Msg_CloseArbEdit, FormRemote_Res.MsgTitle_CloseArbEdit, EnumIconType.ICON_INFOMATION);
                         return false;
                     }
                 }
@@ -1510,7 +1510,7 @@ namespace CS_APS
             //---------------------------------------------------------------------
             if (m_pCmnData.ComState == EnumComState.Online && m_pCmnData.OutpState == true)
             {
-                if (UserMessage.UserMessageBox(this.Parent, FormRemote_Res.Msg_OutpOff, FormRemote_Res.MsgTitle_OutpOff, EnumIconType.Question, EnumBtnType.YesNo) != DialogResult.Yes)
+                if (UserMessage.UserMessageBox(this.Parent, FormRemote_Res.Msg_OutpOff, FormRemote_Res.MsgTitle_OutpOff, EnumIconType.ICON_QUESTION, EnumBtnType.BTN_YESNO) != DialogResult.Yes)
                 {
                     return false;
                 }
@@ -1700,7 +1700,7 @@ namespace CS_APS
         private void MemoryClearRequest()
         {
 
-            if (UserMessage.UserMessageBox(this.Parent, FormRemote_Res.Msg_ResetMemory, FormRemote_Res.MsgTitle_ResetMemory, EnumIconType.Question, EnumBtnType.YesNo) != DialogResult.Yes)
+            if (UserMessage.UserMessageBox(this.Parent, FormRemote_Res.Msg_ResetMemory, FormRemote_Res.MsgTitle_ResetMemory, EnumIconType.ICON_QUESTION, EnumBtnType.BTN_YESNO) != DialogResult.Yes)
             {
                 return;
             }

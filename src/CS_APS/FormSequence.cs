@@ -57,9 +57,9 @@ namespace CS_APS
         #region グリッドヘッダテーブル
         private GridTable[] s_GridTblCommon = new GridTable[]
         {
-            new GridTable( 90, FormSequence_Res.Grid_Cmn_Header01, EnumGridCtrlType.TextBox,        (byte)DataSequence.EnumCmnDataID.cycle),
+            new GridTable( 90, FormSequence_Res.Grid_Cmn_Header01, EnumGridCtrlType.TextBox,        (byte)DataSequence.EnumCmnDataID.jump_num),
             new GridTable( 90, FormSequence_Res.Grid_Cmn_Header02, EnumGridCtrlType.TextBox,        (byte)DataSequence.EnumCmnDataID.end_phase),
-            new GridTable(120, FormSequence_Res.Grid_Cmn_Header03, EnumGridCtrlType.CmbBox,         (byte)DataSequence.EnumCmnDataID.elapse_ctrl),
+            new GridTable(120, FormSequence_Res.Grid_Cmn_Header03, EnumGridCtrlType.CmbBox,         (byte)DataSequence.EnumCmnDataID.terminate),
             new GridTable( 90, FormSequence_Res.Grid_Cmn_Header04, EnumGridCtrlType.TextBox,        (byte)DataSequence.EnumCmnDataID.jump_step),
             new GridTable( 90, FormSequence_Res.Grid_Cmn_Header05, EnumGridCtrlType.TextBox,        (byte)DataSequence.EnumCmnDataID.time),
             new GridTable( 90, FormSequence_Res.Grid_Cmn_Header06, EnumGridCtrlType.TextBox,        (byte)DataSequence.EnumCmnDataID.branch0_jump),
@@ -139,7 +139,7 @@ namespace CS_APS
                     // Only the elapse column is refilled, from EnumSeqStepMode. Its item index is
                     // what CellEndEdit sends to the data layer, so the item order must match the
                     // enum order.
-                    if (s_GridTblCommon[nLoop].paramid == (int)DataSequence.EnumCmnDataID.elapse_ctrl)
+                    if (s_GridTblCommon[nLoop].paramid == (int)DataSequence.EnumCmnDataID.terminate)
                     {
                         DataGridViewComboBoxColumn cmbBoxColumn = (DataGridViewComboBoxColumn)Grid_StepCommon.Columns[nLoop];
                         cmbBoxColumn.Items.Clear();
@@ -779,8 +779,8 @@ namespace CS_APS
             if (UserMessage.UserMessageBox(this.Parent,
                                             FormSequence_Res.Msg_SettingClear,
                                             FormSequence_Res.MsgTitle_SettingClear,
-                                            EnumIconType.Question,
-                                            EnumBtnType.YesNo) != DialogResult.Yes)
+                                            EnumIconType.ICON_QUESTION,
+                                            EnumBtnType.BTN_YESNO) != DialogResult.Yes)
             {
                 //      [No] -> テーブルリセット後変更なし
                 if (m_pSeqData.Range == DataCommon.EnumRange.V100)
@@ -1002,8 +1002,8 @@ namespace CS_APS
             if (UserMessage.UserMessageBox(this.Parent,
                                             FormSequence_Res.Msg_SettingClear,
                                             FormSequence_Res.MsgTitle_SettingClear,
-                                            EnumIconType.Question,
-                                            EnumBtnType.YesNo) != DialogResult.Yes)
+                                            EnumIconType.ICON_QUESTION,
+                                            EnumBtnType.BTN_YESNO) != DialogResult.Yes)
             {
                 //      [No] -> テーブルリセット後変更なし
                 cbSender.SelectedItem = DataCommon.EnumTextMgr.GetDispText(m_pSeqData.Mode);
@@ -1384,7 +1384,7 @@ namespace CS_APS
                     UserMessage.UserMessageBox(this.Parent,
                                                 FormSequence_Res.Msg_NoStepData,
                                                 FormSequence_Res.MsgTitle_NoStepData,
-                                                EnumBtnType.OK);
+                                                EnumBtnType.BTN_OKONLY);
                     return;
                 }
                 if (!m_pSeqData.CheckLastStepTerminal())
@@ -1392,7 +1392,7 @@ namespace CS_APS
                     UserMessage.UserMessageBox(this.Parent,
                                                 FormSequence_Res.Msg_TerminalStepEnd,
                                                 FormSequence_Res.MsgTitle_TerminalStepEnd,
-                                                EnumBtnType.OK);
+                                                EnumBtnType.BTN_OKONLY);
                     return;
                 }
             }
@@ -1492,7 +1492,7 @@ namespace CS_APS
                 UserMessage.UserMessageBox(this.Parent,
                                             FormSequence_Res.Msg_StopSequenceAndEditMode,
                                             FormSequence_Res.MsgTitle_StopSequenceAndEditMode,
-                                            EnumBtnType.OK);
+                                            EnumBtnType.BTN_OKONLY);
                 return false;
             }
 
@@ -1508,7 +1508,7 @@ namespace CS_APS
                         UserMessage.UserMessageBox(this,
                             FormSequence_Res.Msg_CloseArbEdit,
                             FormSequence_Res.MsgTitle_CloseArbEdit,
-                            EnumIconType.Exclamation);
+                            EnumIconType.ICON_EXCLAMATION);
                         return false;
                     }
                 }
@@ -1522,8 +1522,8 @@ namespace CS_APS
                 if (UserMessage.UserMessageBox(this.Parent,
                                             FormSequence_Res.Msg_OutpOff,
                                             FormSequence_Res.MsgTitle_OutpOff,
-                                            EnumIconType.Question,
-                                            EnumBtnType.YesNo) != DialogResult.Yes)
+                                            EnumIconType.ICON_QUESTION,
+                                            EnumBtnType.BTN_YESNO) != DialogResult.Yes)
                 {
                     return false;
                 }
@@ -1554,8 +1554,8 @@ namespace CS_APS
                 DialogResult dlgRes = UserMessage.UserMessageBox(this.Parent,
                                                                 FormSequence_Res.Msg_ChangeSeqData,
                                                                 FormSequence_Res.MsgTitle_ChangeSeqData,
-                                                                EnumIconType.Question,
-                                                                EnumBtnType.YesNoCancel);
+                                                                EnumIconType.ICON_QUESTION,
+                                                                EnumBtnType.BTN_YESNO_CAN);
                 if (dlgRes == DialogResult.Yes)
                 {
                     // A cancelled or failed save aborts the switch, so the unsaved data stays.
@@ -1767,8 +1767,8 @@ namespace CS_APS
 
                     // Cycle, elapse control and time have no enable flag. "1" makes them always
                     // editable with the normal row colours.
-                    if (s_GridTblCommon[nCol].paramid == (int)DataSequence.EnumCmnDataID.cycle ||
-                        s_GridTblCommon[nCol].paramid == (int)DataSequence.EnumCmnDataID.elapse_ctrl)
+                    if (s_GridTblCommon[nCol].paramid == (int)DataSequence.EnumCmnDataID.jump_num ||
+                        s_GridTblCommon[nCol].paramid == (int)DataSequence.EnumCmnDataID.terminate)
                     {
                         strParam = "1";
                     }
@@ -2883,7 +2883,7 @@ namespace CS_APS
             if (UserMessage.UserMessageBox(this.Parent,
                                             FormSequence_Res.Msg_SettingInit,
                                             FormSequence_Res.MsgTitle_SettingInit,
-                                            EnumBtnType.YesNo) != DialogResult.Yes)
+                                            EnumBtnType.BTN_YESNO) != DialogResult.Yes)
             {
                 return false;
             }

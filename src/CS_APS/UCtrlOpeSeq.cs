@@ -86,7 +86,7 @@ namespace CS_APS
                     UserMessage.UserMessageBox(this.Parent,
                         src._12.UI_Sequence.FormSequence.FormSequence_Res.Msg_NoStepData,
                         src._12.UI_Sequence.FormSequence.FormSequence_Res.MsgTitle_NoStepData,
-                        EnumBtnType.OK);
+                        EnumBtnType.BTN_OKONLY);
                     return;
                 }
 
@@ -96,7 +96,7 @@ namespace CS_APS
                     UserMessage.UserMessageBox(this.Parent,
                         src._12.UI_Sequence.FormSequence.FormSequence_Res.Msg_TerminalStepEnd,
                         src._12.UI_Sequence.FormSequence.FormSequence_Res.MsgTitle_TerminalStepEnd,
-                        EnumBtnType.OK);
+                        EnumBtnType.BTN_OKONLY);
                     return;
                 }
             }

@@ -297,7 +297,7 @@ namespace CalcControl
 
             if (m_CloseBtnHdr != null)
             {
-                m_CloseBtnHdr(this, (CustomButton)sender);
+                m_CloseBtnHdr.Invoke(this, (CustomButton)sender);
             }
         }
 
@@ -308,7 +308,7 @@ namespace CalcControl
         {
             if (m_CloseBtnHdr != null)
             {
-                m_CloseBtnHdr(this, (CustomButton)sender);
+                m_CloseBtnHdr.Invoke(this, (CustomButton)sender);
             }
         }
 

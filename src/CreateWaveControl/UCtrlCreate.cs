@@ -1097,8 +1097,8 @@ namespace CreateWaveControl
                 Utility.UserMessage.UserMessageBox(
                     this,
                     ErrorMsgManager.GetErrorMsg(ErrorCode.NoEnableData),
-                    EnumIconType.Error,
-                    EnumBtnType.OK);
+                    EnumIconType.ICON_ERROR,
+                    EnumBtnType.BTN_OKONLY);
                 return;
             }
 
@@ -1748,8 +1748,8 @@ namespace CreateWaveControl
                     Utility.UserMessage.UserMessageBox(
                         this,
                         ErrorMsgManager.GetErrorMsg(ErrorCode.FileReadFailer),
-                        EnumIconType.Error,
-                        EnumBtnType.OK);
+                        EnumIconType.ICON_ERROR,
+                        EnumBtnType.BTN_OKONLY);
                     return false;
                 }
 
@@ -1777,8 +1777,8 @@ namespace CreateWaveControl
                     Utility.UserMessage.UserMessageBox(
                         this,
                         ErrorMsgManager.GetErrorMsg(ErrorCode.FileReadFailer),
-                        EnumIconType.Error,
-                        EnumBtnType.OK);
+                        EnumIconType.ICON_ERROR,
+                        EnumBtnType.BTN_OKONLY);
                     return false;
                 }
                 else if (double.IsNaN(dMovedFileX0) ||
@@ -1794,8 +1794,8 @@ namespace CreateWaveControl
                     Utility.UserMessage.UserMessageBox(
                         this,
                         ErrorMsgManager.GetErrorMsg(ErrorCode.FileReadFailer),
-                        EnumIconType.Error,
-                        EnumBtnType.OK);
+                        EnumIconType.ICON_ERROR,
+                        EnumBtnType.BTN_OKONLY);
                     return false;
                 }
                 #endregion
@@ -1868,8 +1868,8 @@ namespace CreateWaveControl
                     Utility.UserMessage.UserMessageBox(
                         this,
                         ErrorMsgManager.GetErrorMsg(ErrorCode.FileReadFailer),
-                        EnumIconType.Error,
-                        EnumBtnType.OK);
+                        EnumIconType.ICON_ERROR,
+                        EnumBtnType.BTN_OKONLY);
                     return false;
                 }
                 #endregion
@@ -1940,8 +1940,8 @@ namespace CreateWaveControl
                 Utility.UserMessage.UserMessageBox(
                     this,
                     ErrorMsgManager.GetErrorMsg(ErrorCode.NoEnableData),
-                    EnumIconType.Error,
-                    EnumBtnType.OK);
+                    EnumIconType.ICON_ERROR,
+                    EnumBtnType.BTN_OKONLY);
                 return false;
             }
             #endregion
@@ -2436,7 +2436,7 @@ namespace CreateWaveControl
             // Each drag mode changes one pair of parameters, and only that pair's boxes are
             // refreshed. For SYM_DUTY, triangles update symmetry and all other types update duty
             // and Trtf.
-            if (Mode == DrugMode.PARA)
+            if (Mode == DrugMode.PERIOD_AMP)
             {
                 Txt_Param[(int)WaveParam.ParamPeriod].Text =
                     WaveData.Param[WaveParam.ParamPeriod].ToString("0.#####0");

@@ -689,6 +689,10 @@ namespace DataArbMain
 			}
 			return ("");
 		}
+		//***********表示用の既定桁（位置11桁、データ・幅8桁、工学表記）
+		public string AddrToUnit(double dAddr) { return AddrToUnit(dAddr, 11, true); }
+		public string DataToUnit(double dData) { return DataToUnit(dData, 8, true); }
+		public string WidthToUnit(double dMarkPosA, double dMarkPosB) { return WidthToUnit(dMarkPosA, dMarkPosB, 8, true); }
 		//***********NORLATO Ver1.5 単位軸文字幅変換
 		public double UnitToWidth(string strWidth)
 		{

@@ -261,16 +261,16 @@ namespace DataCommon
             StatusText[ 15] = "";       // EnumStatusStringType.MAX(Undef)
 
             // 形式共通コマンド
-            CmnCmd[(int)EnumCmnCmdType.OutpOn]      = "*IDN?";
-            CmnCmd[(int)EnumCmnCmdType.OutpOff]     = ":OUTPut";
-            CmnCmd[(int)EnumCmnCmdType.SyncRelease] = ":SYSTem:WRELease 1";
-            CmnCmd[(int)EnumCmnCmdType.ErrClear]    = ":SYSTem:ERRor?";
-            CmnCmd[(int)EnumCmnCmdType.SeqLock]     = ":STATus:WARNing:CONDition?";
-            CmnCmd[(int)EnumCmnCmdType.PrctLock]    = ":STATus:OPERation:CONDition?";
+            CmnCmd[(int)EnumCmnCmdType.Idn]         = "*IDN?";
+            CmnCmd[(int)EnumCmnCmdType.Output]      = ":OUTPut";
+            CmnCmd[(int)EnumCmnCmdType.Reset]       = ":SYSTem:WRELease 1";
+            CmnCmd[(int)EnumCmnCmdType.ErrCheck]    = ":SYSTem:ERRor?";
+            CmnCmd[(int)EnumCmnCmdType.WarnState]   = ":STATus:WARNing:CONDition?";
+            CmnCmd[(int)EnumCmnCmdType.OpeState]    = ":STATus:OPERation:CONDition?";
 
             // {0} is a string.Format placeholder that must be filled before sending.
-            CmnCmd[(int)EnumCmnCmdType.ItemchgSeq]  = ":TRACe:DATA ARB{0},#48192";
-            CmnCmd[(int)EnumCmnCmdType.ItemchgBlk]  = ":TRACe:DELete ARB";
+            CmnCmd[(int)EnumCmnCmdType.ArbSet]      = ":TRACe:DATA ARB{0},#48192";
+            CmnCmd[(int)EnumCmnCmdType.ArbClear]    = ":TRACe:DELete ARB";
         }
 
         /// <summary>

@@ -312,7 +312,7 @@ namespace DataCommon
             {
                 // The command header is a format string with the address as {0}; the raw waveform
                 // bytes follow it unencoded, giving one binary block of header plus data.
-                string strSend = string.Format(m_Table.CmnCmd[(int)EnumCmnCmdType.SetArbBodyData], m_nArbAdrr);
+                string strSend = string.Format(m_Table.CmnCmd[(int)EnumCmnCmdType.ArbSet], m_nArbAdrr);
                 byte[] byCmd = m_Enc.GetBytes(strSend);
 
                 // Each call replaces the previous buffer, so only the last built command is ever
@@ -362,7 +362,7 @@ namespace DataCommon
             {
                 // Unlike the set command, the address is appended after the command text rather
                 // than formatted into it; for example command text "X" and address 3 give "X3".
-                string strSend = string.Format("{0}{1}", m_Table.CmnCmd[(int)EnumCmnCmdType.ClearArbPeekPos], m_nArbAdrr);
+                string strSend = string.Format("{0}{1}", m_Table.CmnCmd[(int)EnumCmnCmdType.ArbClear], m_nArbAdrr);
                 ret = strSend;
             }
 
@@ -395,16 +395,16 @@ namespace DataCommon
         }
 
         /// <summary>
-        /// The list is cleared first and filled again; a control type other than Normal or Sequence
+        /// The list is cleared first and filled again; a control type other than Remote or Sequence
         /// leaves it empty.
         /// </summary>
         public void GetModeList(EnumControlType control, ref List<EnumMode> list)
         {
             list.Clear();
-            if (control == EnumControlType.Normal)
+            if (control == EnumControlType.Remote)
             {
-                // Normal mode offers every mode value in enum order, while sequence mode only
-                // offers Norm and Arb.
+                // Remote mode offers every mode value in enum order, while sequence mode only
+                // offers the internal-source modes AC_INT and ACDC_INT.
                 foreach (EnumMode item in Enum.GetValues(typeof(EnumMode)))
                 {
                     list.Add(item);
@@ -412,8 +412,8 @@ namespace DataCommon
             }
             else if (control == EnumControlType.Sequence)
             {
-                list.Add(EnumMode.Norm);
-                list.Add(EnumMode.Arb);
+                list.Add(EnumMode.AC_INT);
+                list.Add(EnumMode.ACDC_INT);
             }
         }
 
@@ -555,7 +555,7 @@ namespace DataCommon
                     if (m_ComState != value)
                     {
                         m_ComState = value;
-                        if (m_ComState == EnumComState.ComStopNow)
+                        if (m_ComState == EnumComState.Offline)
                         {
                             // Dropping communication resets every status field directly, without
                             // their setters, so only the single ComState notice fires instead of
@@ -647,14 +647,14 @@ namespace DataCommon
         }
 
         /// <summary>
-        /// Decides whether the given operation is allowed for the control type. Normal mode only
+        /// Decides whether the given operation is allowed for the control type. Remote mode only
         /// allows Output; every unlisted combination falls through to false.
         /// </summary>
         public bool GetOperationEnable(EnumControlType ctrlType, EnumOperationType OpeType)
         {
-            if (ctrlType == EnumControlType.Normal)
+            if (ctrlType == EnumControlType.Remote)
             {
-                if (OpeType == EnumOperationType.None)
+                if (OpeType == EnumOperationType.Mode)
                 {
                     return false;
                 }
@@ -687,7 +687,7 @@ namespace DataCommon
             {
                 // Holds or runs in progress block settings, since IsOpeStatus is true if either
                 // Seq_Run or Seq_Hold is set.
-                if (OpeType == EnumOperationType.None)
+                if (OpeType == EnumOperationType.Mode)
                 {
                     // 全て実行中の場合は設定不可
                     if (IsOpeStatus(EnumOpeStatusBit.Seq_Run | EnumOpeStatusBit.Seq_Hold))
@@ -773,7 +773,7 @@ namespace DataCommon
         /// </summary>
         public bool IsVoltUnitVrms(EnumWaveType wave)
         {
-            if (wave == EnumWaveType.Arb || wave == EnumWaveType.Squ)
+            if (wave >= EnumWaveType.Arb1 || wave == EnumWaveType.Squ)
             {
                 return true;
             }

@@ -140,8 +140,8 @@ namespace DataRemote {
           if (build.model == "EC1000S" || build.model == "EC750S") {
             bResult = (m_pCmnData.Model == DataCommon.EnumModel.APS_1102);
           } else if (build.model == "EC1000SA") {
-            // Files saved under the older SA model name load only on an APS_1102SA.
-            bResult = (m_pCmnData.Model == DataCommon.EnumModel.APS_1102SA);
+            // Files saved under the older SA model name load only on an APS_1102A.
+            bResult = (m_pCmnData.Model == DataCommon.EnumModel.APS_1102A);
           } else {
             bResult = false;
           }
@@ -511,7 +511,7 @@ namespace DataRemote {
         // Same bounds rule as GetCommandPrm.
         if (id < 0 || (int)id >= m_Table.cmd_ope.Length) return false;
 
-        if (id == DataCommon.EnumRmtOpeCmd.Rst) get = m_Table.cmd_ope[(int)id];
+        if (id == DataCommon.EnumRmtOpeCmd.Reset) get = m_Table.cmd_ope[(int)id];
         else if (id == DataCommon.EnumRmtOpeCmd.Recall) get = string.Format("{0} {1}", m_Table.cmd_ope[(int)id], this.m_RmtOpeAddr);
         else if (id == DataCommon.EnumRmtOpeCmd.Store) get = string.Format("{0} {1}", m_Table.cmd_ope[(int)id], this.m_RmtOpeAddr);
         else return false;

@@ -27,54 +27,54 @@ namespace DataRemote {
         public tagDataTable() {
             //===電圧レンジ
             //---80Apk
-            cmn_rng[(int)EnumRange.V] = new tagDataRange[Enum.GetValues(typeof(EnumCommonDataID)).Length];
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.wave_type] = new tagDataRange(0, 18, 0, 0);              //ﾌｧﾝｸｼｮﾝﾓｰﾄﾞ
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.inp_sync_type] = new tagDataRange(0, 1, 1, 0);             //ｸﾛｯｸﾓｰﾄﾞ
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 2200, 1000, 1);             //ｹﾞｲﾝ(1KHｱﾝﾌﾟ)
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.phase_start] = new tagDataRange(0, 3599, 0, 1);               //電気角
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.curr_lim_avg] = new tagDataRange(10, 105, 105, 1);           //最大電流
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(100, 420, 420, 1);        //ﾋﾟｰｸ電流(+)
+            cmn_rng[(int)EnumRange.V100] = new tagDataRange[Enum.GetValues(typeof(EnumCommonDataID)).Length];
+            cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.wave_type] = new tagDataRange(0, 18, 0, 0);              //ﾌｧﾝｸｼｮﾝﾓｰﾄﾞ
+            cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.inp_sync_type] = new tagDataRange(0, 1, 1, 0);             //ｸﾛｯｸﾓｰﾄﾞ
+            cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 2200, 1000, 1);             //ｹﾞｲﾝ(1KHｱﾝﾌﾟ)
+            cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.phase_start] = new tagDataRange(0, 3599, 0, 1);               //電気角
+            cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.curr_lim_avg] = new tagDataRange(10, 105, 105, 1);           //最大電流
+            cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(100, 420, 420, 1);        //ﾋﾟｰｸ電流(+)
             // The negative peak limit mirrors the positive one. The bounds are -420 to -100, and
             // the default is the widest value, -420.
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-420, -100, -420, 1);     //ﾋﾟｰｸ電流(-)
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(1, 2200, 2200, 1);            //最大電圧
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-2200, -1, -2200, 1);         //最小電圧
+            cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-420, -100, -420, 1);     //ﾋﾟｰｸ電流(-)
+            cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(1, 2200, 2200, 1);            //最大電圧
+            cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-2200, -1, -2200, 1);         //最小電圧
             // Frequ defaults to 500 inside 10..5500. FrequP defaults to the top of the range and
             // FrequN to the bottom, so the initial limit window spans the full range.
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.freq] = new tagDataRange(10, 5500, 500, 1);            //周波数(1.5KHｱﾝﾌﾟ)
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.freq_lim_high] = new tagDataRange(10, 5500, 5500, 1);          //最大周波数
-            cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.freq_lim_low] = new tagDataRange(10, 5500, 10, 1);            //最小周波数
+            cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.freq] = new tagDataRange(10, 5500, 500, 1);            //周波数(1.5KHｱﾝﾌﾟ)
+            cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.freq_lim_high] = new tagDataRange(10, 5500, 5500, 1);          //最大周波数
+            cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.freq_lim_low] = new tagDataRange(10, 5500, 10, 1);            //最小周波数
             //---40Apk
-            cmn_rng[(int)EnumRange.I] = new tagDataRange[Enum.GetValues(typeof(EnumCommonDataID)).Length];
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.wave_type] = new tagDataRange(0, 20, 0, 0);              //ﾌｧﾝｸｼｮﾝﾓｰﾄﾞ
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.inp_sync_type] = new tagDataRange(0, 1, 1, 0);             //ｸﾛｯｸﾓｰﾄﾞ
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 4400, 2000, 1);             //ｹﾞｲﾝ(両振り)
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.phase_start] = new tagDataRange(0, 3599, 0, 1);               //電気角
+            cmn_rng[(int)EnumRange.V200] = new tagDataRange[Enum.GetValues(typeof(EnumCommonDataID)).Length];
+            cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.wave_type] = new tagDataRange(0, 20, 0, 0);              //ﾌｧﾝｸｼｮﾝﾓｰﾄﾞ
+            cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.inp_sync_type] = new tagDataRange(0, 1, 1, 0);             //ｸﾛｯｸﾓｰﾄﾞ
+            cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 4400, 2000, 1);             //ｹﾞｲﾝ(両振り)
+            cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.phase_start] = new tagDataRange(0, 3599, 0, 1);               //電気角
             // The 40Apk range halves the 80Apk current limits, so 105 becomes 53, 420 becomes 210
             // and 100 becomes 50.
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.curr_lim_avg] = new tagDataRange(10, 53, 53, 1);             //最大電流
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(50, 210, 210, 1);         //ﾋﾟｰｸ電流(+)
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-210, -50, -210, 1);      //ﾋﾟｰｸ電流(-)
+            cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.curr_lim_avg] = new tagDataRange(10, 53, 53, 1);             //最大電流
+            cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(50, 210, 210, 1);         //ﾋﾟｰｸ電流(+)
+            cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-210, -50, -210, 1);      //ﾋﾟｰｸ電流(-)
             // The 40Apk range doubles the 80Apk voltage limits, so 2200 becomes 4400.
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(1, 4400, 4400, 1);            //最大電圧
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-4400, -1, -4400, 1);         //最小電圧
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.freq] = new tagDataRange(10, 5500, 500, 1);            //周波数(1.5KHｱﾝﾌﾟ)
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.freq_lim_high] = new tagDataRange(10, 5500, 5500, 1);          //最大周波数
-            cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.freq_lim_low] = new tagDataRange(10, 5500, 10, 1);            //最小周波数
+            cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(1, 4400, 4400, 1);            //最大電圧
+            cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-4400, -1, -4400, 1);         //最小電圧
+            cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.freq] = new tagDataRange(10, 5500, 500, 1);            //周波数(1.5KHｱﾝﾌﾟ)
+            cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.freq_lim_high] = new tagDataRange(10, 5500, 5500, 1);          //最大周波数
+            cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.freq_lim_low] = new tagDataRange(10, 5500, 10, 1);            //最小周波数
 
             //===任意テーブル
             //===電圧レンジ
             //---80Apk
-            area_rng[(int)EnumRange.V] = new tagDataRange[Enum.GetValues(typeof(EnumAreaDataID)).Length];
-            area_rng[(int)EnumRange.V][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 1550, 0, 1);           //Ch1振幅
+            area_rng[(int)EnumRange.V100] = new tagDataRange[Enum.GetValues(typeof(EnumAreaDataID)).Length];
+            area_rng[(int)EnumRange.V100][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 1550, 0, 1);           //Ch1振幅
             // The Ch2 maximum is twice the offset span limit of this range: 4400 against ±2200.
-            area_rng[(int)EnumRange.V][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 4400, 0, 1);           //Ch2振幅
-            area_rng[(int)EnumRange.V][(int)EnumAreaDataID.offset] = new tagDataRange(-2200, 2200, 0, 1);        //offset
+            area_rng[(int)EnumRange.V100][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 4400, 0, 1);           //Ch2振幅
+            area_rng[(int)EnumRange.V100][(int)EnumAreaDataID.offset] = new tagDataRange(-2200, 2200, 0, 1);        //offset
             //---40Apk
-            area_rng[(int)EnumRange.I] = new tagDataRange[Enum.GetValues(typeof(EnumAreaDataID)).Length];
-            area_rng[(int)EnumRange.I][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 3100, 0, 1);           //Ch1振幅
-            area_rng[(int)EnumRange.I][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 8800, 0, 1);           //Ch2振幅
-            area_rng[(int)EnumRange.I][(int)EnumAreaDataID.offset] = new tagDataRange(-4400, 4400, 0, 1);        //offset
+            area_rng[(int)EnumRange.V200] = new tagDataRange[Enum.GetValues(typeof(EnumAreaDataID)).Length];
+            area_rng[(int)EnumRange.V200][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 3100, 0, 1);           //Ch1振幅
+            area_rng[(int)EnumRange.V200][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 8800, 0, 1);           //Ch2振幅
+            area_rng[(int)EnumRange.V200][(int)EnumAreaDataID.offset] = new tagDataRange(-4400, 4400, 0, 1);        //offset
 
             //===パラメータコマンド
             cmd_prm[(int)EnumRmtPrmCmd.Mode] = ":MODE";
@@ -85,7 +85,7 @@ namespace DataRemote {
             //===オペレーションコマンド
             cmd_ope[(int)EnumRmtOpeCmd.Reset] = "*RST";
             cmd_ope[(int)EnumRmtOpeCmd.Recall] = "*RCL";
-            cmd_ope[(int)EnumRmtOpeCmd.Save] = "*SAV";
+            cmd_ope[(int)EnumRmtOpeCmd.Store] = "*SAV";
 
             //===共通データテーブルのコマンド
             cmn_cmd[(int)EnumCommonDataID.wave_type] = ":SOURce:FUNCtion";
@@ -107,29 +107,29 @@ namespace DataRemote {
             area_cmd[(int)EnumAreaDataID.offset] = ":SOURce:VOLTage:OFFSet";
 
             //===測定モニタデータテーブルのコマンド
-            meas_cmd[(int)EnumMeasData.Urms] = ":MEASure:VOLTage:AVErage?";
-            meas_cmd[(int)EnumMeasData.Uten] = ":MEASure:VOLTage?";
-            meas_cmd[(int)EnumMeasData.Umax] = ":MEASure:VOLTage:HIGH?";
-            meas_cmd[(int)EnumMeasData.Umin] = ":MEASure:VOLTage:LOW?";
-            meas_cmd[(int)EnumMeasData.Irms] = ":MEASure:CURRent:AVErage?";
-            meas_cmd[(int)EnumMeasData.Iten] = ":MEASure:CURRent?";
-            meas_cmd[(int)EnumMeasData.Imax] = ":MEASure:CURRent:HIGH?";
-            meas_cmd[(int)EnumMeasData.Imin] = ":MEASure:CURRent:LOW?";
-            meas_cmd[(int)EnumMeasData.Ipk] = ":MEASure:CURRent:AMPLitude:MAX?";
-            meas_cmd[(int)EnumMeasData.Ifm] = ":MEASure:CURRent:CREStfactor?";
-            meas_cmd[(int)EnumMeasData.P] = ":MEASure:POWer:AC:APParent?";
-            meas_cmd[(int)EnumMeasData.PF] = ":MEASure:POWer:AC?";
-            meas_cmd[(int)EnumMeasData.Q] = ":MEASure:POWer:AC:REACtive?";
-            meas_cmd[(int)EnumMeasData.Pfc] = ":MEASure:POWer:AC:PFACtor?";
-            meas_cmd[(int)EnumMeasData.FMeas] = ":MEASure:FREQuency?";
-            meas_cmd[(int)EnumMeasData.Inrms1] = ":MEASure:CURRent:HARMonic? 1";
-            meas_cmd[(int)EnumMeasData.Inrms2] = ":MEASure:CURRent:HARMonic? 2";
-            meas_cmd[(int)EnumMeasData.Inrms3] = ":MEASure:CURRent:HARMonic? 3";
-            meas_cmd[(int)EnumMeasData.Inrms4] = ":MEASure:CURRent:HARMonic? 4";
-            meas_cmd[(int)EnumMeasData.Iph1] = ":MEASure:CURRent:HARMonic:RATio? 1";
-            meas_cmd[(int)EnumMeasData.Iph2] = ":MEASure:CURRent:HARMonic:RATio? 2";
-            meas_cmd[(int)EnumMeasData.Iph3] = ":MEASure:CURRent:HARMonic:RATio? 3";
-            meas_cmd[(int)EnumMeasData.Iph4] = ":MEASure:CURRent:HARMonic:RATio? 4";
+            meas_cmd[(int)EnumMeasData.Vavg] = ":MEASure:VOLTage:AVErage?";
+            meas_cmd[(int)EnumMeasData.Vrms] = ":MEASure:VOLTage?";
+            meas_cmd[(int)EnumMeasData.Vmax] = ":MEASure:VOLTage:HIGH?";
+            meas_cmd[(int)EnumMeasData.Vmin] = ":MEASure:VOLTage:LOW?";
+            meas_cmd[(int)EnumMeasData.Aave] = ":MEASure:CURRent:AVErage?";
+            meas_cmd[(int)EnumMeasData.Arms] = ":MEASure:CURRent?";
+            meas_cmd[(int)EnumMeasData.Amax] = ":MEASure:CURRent:HIGH?";
+            meas_cmd[(int)EnumMeasData.Amin] = ":MEASure:CURRent:LOW?";
+            meas_cmd[(int)EnumMeasData.Apk] = ":MEASure:CURRent:AMPLitude:MAX?";
+            meas_cmd[(int)EnumMeasData.CF] = ":MEASure:CURRent:CREStfactor?";
+            meas_cmd[(int)EnumMeasData.VA] = ":MEASure:POWer:AC:APParent?";
+            meas_cmd[(int)EnumMeasData.W] = ":MEASure:POWer:AC?";
+            meas_cmd[(int)EnumMeasData.Var] = ":MEASure:POWer:AC:REACtive?";
+            meas_cmd[(int)EnumMeasData.PF] = ":MEASure:POWer:AC:PFACtor?";
+            meas_cmd[(int)EnumMeasData.Freq] = ":MEASure:FREQuency?";
+            meas_cmd[(int)EnumMeasData.HC01_10] = ":MEASure:CURRent:HARMonic? 1";
+            meas_cmd[(int)EnumMeasData.HC11_20] = ":MEASure:CURRent:HARMonic? 2";
+            meas_cmd[(int)EnumMeasData.HC21_30] = ":MEASure:CURRent:HARMonic? 3";
+            meas_cmd[(int)EnumMeasData.HC31_40] = ":MEASure:CURRent:HARMonic? 4";
+            meas_cmd[(int)EnumMeasData.HCP01_10] = ":MEASure:CURRent:HARMonic:RATio? 1";
+            meas_cmd[(int)EnumMeasData.HCP11_20] = ":MEASure:CURRent:HARMonic:RATio? 2";
+            meas_cmd[(int)EnumMeasData.HCP21_30] = ":MEASure:CURRent:HARMonic:RATio? 3";
+            meas_cmd[(int)EnumMeasData.HCP31_40] = ":MEASure:CURRent:HARMonic:RATio? 4";
 
         }
 
@@ -184,61 +184,61 @@ namespace DataRemote {
             if ((byte)mt == 0) {
                 //===電圧レンジ
                 //---80Apk
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 2200, 1000, 1);        //ｹﾞｲﾝ(1KHｱﾝﾌﾟ)
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(100, 420, 420, 1);        //ﾋﾟｰｸ電流(+)
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-420, -100, -420, 1);     //ﾋﾟｰｸ電流(-)
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(1, 2200, 2200, 1);        //最大電圧
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-2200, -1, -2200, 1);     //最小電圧
+                cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 2200, 1000, 1);        //ｹﾞｲﾝ(1KHｱﾝﾌﾟ)
+                cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(100, 420, 420, 1);        //ﾋﾟｰｸ電流(+)
+                cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-420, -100, -420, 1);     //ﾋﾟｰｸ電流(-)
+                cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(1, 2200, 2200, 1);        //最大電圧
+                cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-2200, -1, -2200, 1);     //最小電圧
                 //---40Apk
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 4400, 2000, 1);        //ｹﾞｲﾝ(両振り)
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(50, 210, 210, 1);         //ﾋﾟｰｸ電流(+)
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-210, -50, -210, 1);      //ﾋﾟｰｸ電流(-)
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(1, 4400, 4400, 1);        //最大電圧
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-4400, -1, -4400, 1);     //最小電圧
+                cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 4400, 2000, 1);        //ｹﾞｲﾝ(両振り)
+                cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(50, 210, 210, 1);         //ﾋﾟｰｸ電流(+)
+                cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-210, -50, -210, 1);      //ﾋﾟｰｸ電流(-)
+                cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(1, 4400, 4400, 1);        //最大電圧
+                cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-4400, -1, -4400, 1);     //最小電圧
 
                 //===任意テーブル
                 //===電圧レンジ
                 //---80Apk
-                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 1550, 0, 1);           //Ch1振幅
-                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 4400, 0, 1);           //Ch2振幅
-                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.offset] = new tagDataRange(-2200, 2200, 0, 1);        //offset
+                area_rng[(int)EnumRange.V100][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 1550, 0, 1);           //Ch1振幅
+                area_rng[(int)EnumRange.V100][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 4400, 0, 1);           //Ch2振幅
+                area_rng[(int)EnumRange.V100][(int)EnumAreaDataID.offset] = new tagDataRange(-2200, 2200, 0, 1);        //offset
                 //---40Apk
-                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 3100, 0, 1);           //Ch1振幅
-                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 8800, 0, 1);           //Ch2振幅
-                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.offset] = new tagDataRange(-4400, 4400, 0, 1);        //offset
+                area_rng[(int)EnumRange.V200][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 3100, 0, 1);           //Ch1振幅
+                area_rng[(int)EnumRange.V200][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 8800, 0, 1);           //Ch2振幅
+                area_rng[(int)EnumRange.V200][(int)EnumAreaDataID.offset] = new tagDataRange(-4400, 4400, 0, 1);        //offset
 
             } else {
                 //HIGH側:156/52
                 //===電圧レンジ
                 //---80Apk
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 2000, 1000, 1);        //ｹﾞｲﾝ(1KHｱﾝﾌﾟ)
+                cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 2000, 1000, 1);        //ｹﾞｲﾝ(1KHｱﾝﾌﾟ)
                 // The peak current limits are the same in both variants. They are rewritten with
                 // the same ranges so each branch lists the full set it owns.
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(100, 420, 420, 1);        //ﾋﾟｰｸ電流(+)
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-420, -100, -420, 1);     //ﾋﾟｰｸ電流(-)
+                cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(100, 420, 420, 1);        //ﾋﾟｰｸ電流(+)
+                cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-420, -100, -420, 1);     //ﾋﾟｰｸ電流(-)
                 // In the high variant the voltage limit can't go as close to zero. The minimum is
                 // 50, against 1 for the low variant, and the upper bound drops from 2200 to 2000.
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(50, 2000, 2000, 1);        //最大電圧
-                cmn_rng[(int)EnumRange.V][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-2000, -50, -2000, 1);     //最小電圧
+                cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(50, 2000, 2000, 1);        //最大電圧
+                cmn_rng[(int)EnumRange.V100][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-2000, -50, -2000, 1);     //最小電圧
                 //---40Apk
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 4000, 2000, 1);        //ｹﾞｲﾝ(両振り)
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(50, 210, 210, 1);         //ﾋﾟｰｸ電流(+)
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-210, -50, -210, 1);      //ﾋﾟｰｸ電流(-)
+                cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.inp_gain] = new tagDataRange(0, 4000, 2000, 1);        //ｹﾞｲﾝ(両振り)
+                cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.curr_lim_high] = new tagDataRange(50, 210, 210, 1);         //ﾋﾟｰｸ電流(+)
+                cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.curr_lim_low] = new tagDataRange(-210, -50, -210, 1);      //ﾋﾟｰｸ電流(-)
                 // The high variant reaches the 4000 limit used in the 40Apk range, twice the 2000
                 // of the 80Apk range, which is the same ratio as in the low variant.
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(100, 4000, 4000, 1);        //最大電圧
-                cmn_rng[(int)EnumRange.I][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-4000, -100, -4000, 1);     //最小電圧
+                cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.volt_vpp_high] = new tagDataRange(100, 4000, 4000, 1);        //最大電圧
+                cmn_rng[(int)EnumRange.V200][(int)EnumCommonDataID.volt_vpp_low] = new tagDataRange(-4000, -100, -4000, 1);     //最小電圧
 
                 //===任意テーブル
                 //===電圧レンジ
                 //---80Apk
-                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 1400, 0, 1);           //Ch1振幅
-                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 4000, 0, 1);           //Ch2振幅
-                area_rng[(int)EnumRange.V][(int)EnumAreaDataID.offset] = new tagDataRange(-2000, 2000, 0, 1);        //offset
+                area_rng[(int)EnumRange.V100][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 1400, 0, 1);           //Ch1振幅
+                area_rng[(int)EnumRange.V100][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 4000, 0, 1);           //Ch2振幅
+                area_rng[(int)EnumRange.V100][(int)EnumAreaDataID.offset] = new tagDataRange(-2000, 2000, 0, 1);        //offset
                 //---40Apk
-                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 2800, 0, 1);           //Ch1振幅
-                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 8000, 0, 1);           //Ch2振幅
-                area_rng[(int)EnumRange.I][(int)EnumAreaDataID.offset] = new tagDataRange(-4000, 4000, 0, 1);        //offset
+                area_rng[(int)EnumRange.V200][(int)EnumAreaDataID.volt_vrms] = new tagDataRange(0, 2800, 0, 1);           //Ch1振幅
+                area_rng[(int)EnumRange.V200][(int)EnumAreaDataID.volt_vpp] = new tagDataRange(0, 8000, 0, 1);           //Ch2振幅
+                area_rng[(int)EnumRange.V200][(int)EnumAreaDataID.offset] = new tagDataRange(-4000, 4000, 0, 1);        //offset
 
             }
             return;

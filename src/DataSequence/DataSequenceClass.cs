@@ -286,12 +286,12 @@ namespace DataSequence
 	{
 		/// <summary>
 		/// 共通設定値テーブル配列
-		/// cmn_rng[EnumRangeTableID][EnumCmnDataID]
+		/// cmn_rng[EnumRange][EnumCmnDataID]
 		/// </summary>
 		public DataCommon.tagDataRange[][]	cmn_rng	;
 		/// <summary>
 		/// エリア設定値テーブル配列
-		/// area_rng[EnumRangeTableID][EnumAreaDataID]
+		/// area_rng[EnumRange][EnumAreaDataID]
 		/// </summary>
 		public DataCommon.tagDataRange[][]	area_rng	;
 		/// <summary>
@@ -304,127 +304,125 @@ namespace DataSequence
 		/// </summary>
 		public	tagDataTable()
 		{
-			// The outer array is sized by the EnumRange count but indexed by EnumRangeTableID. The
-			// two enums must stay the same length and in the same order, or a range row is missing
-			// or CheckValidate fails the length test.
+			// The outer array is sized and indexed by EnumRange.
 			cmn_rng		= new DataCommon.tagDataRange[Enum.GetValues(typeof(DataCommon.EnumRange)).Length][];
 			// Each inner array is sized by the EnumCmnDataID count, so an ID added to that enum
 			// gets an empty slot here unless a matching row is also added for both ranges.
-			cmn_rng[ (int)EnumRangeTableID.Range224V]	= new DataCommon.tagDataRange[Enum.GetValues(typeof(EnumCmnDataID)).Length];
-			cmn_rng[ (int)EnumRangeTableID.Range224V][(int)EnumCmnDataID.Time]
+			cmn_rng[ (int)DataCommon.EnumRange.V100]	= new DataCommon.tagDataRange[Enum.GetValues(typeof(EnumCmnDataID)).Length];
+			cmn_rng[ (int)DataCommon.EnumRange.V100][(int)EnumCmnDataID.time]
 				= new DataCommon.tagDataRange(1,9999999	,1000,4);
-			cmn_rng[ (int)EnumRangeTableID.Range224V][(int)EnumCmnDataID.EndPhase]
+			cmn_rng[ (int)DataCommon.EnumRange.V100][(int)EnumCmnDataID.end_phase]
 				= new DataCommon.tagDataRange(0 ,3599    ,0   ,1);
-			cmn_rng[ (int)EnumRangeTableID.Range224V][(int)EnumCmnDataID.EndPhaseEnable]
+			cmn_rng[ (int)DataCommon.EnumRange.V100][(int)EnumCmnDataID.end_phase_enable]
 				= new DataCommon.tagDataRange(0 ,1	     ,0   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range224V][(int)EnumCmnDataID.StepMode]
+			cmn_rng[ (int)DataCommon.EnumRange.V100][(int)EnumCmnDataID.terminate]
 				= new DataCommon.tagDataRange(0 ,2	     ,1   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range224V][(int)EnumCmnDataID.JumpStep]
+			cmn_rng[ (int)DataCommon.EnumRange.V100][(int)EnumCmnDataID.jump_step]
 				= new DataCommon.tagDataRange(0 ,255	 ,0   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range224V][(int)EnumCmnDataID.JumpStepEnable]
+			cmn_rng[ (int)DataCommon.EnumRange.V100][(int)EnumCmnDataID.jump_step_enable]
 				= new DataCommon.tagDataRange(0 ,1	     ,0   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range224V][(int)EnumCmnDataID.JumpNum]
+			cmn_rng[ (int)DataCommon.EnumRange.V100][(int)EnumCmnDataID.jump_num]
 				= new DataCommon.tagDataRange(0 ,999	 ,1   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range224V][(int)EnumCmnDataID.BranchJump0]
+			cmn_rng[ (int)DataCommon.EnumRange.V100][(int)EnumCmnDataID.branch0_jump]
 				= new DataCommon.tagDataRange(0 ,255  	 ,0   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range224V][(int)EnumCmnDataID.BranchJumpEnable0]
+			cmn_rng[ (int)DataCommon.EnumRange.V100][(int)EnumCmnDataID.branch0_jump_enable]
 				= new DataCommon.tagDataRange(0 ,1 		 ,0   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range224V][(int)EnumCmnDataID.BranchJump1]
+			cmn_rng[ (int)DataCommon.EnumRange.V100][(int)EnumCmnDataID.branch1_jump]
 				= new DataCommon.tagDataRange(0 ,255	 ,0   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range224V][(int)EnumCmnDataID.BranchJumpEnable1]
+			cmn_rng[ (int)DataCommon.EnumRange.V100][(int)EnumCmnDataID.branch1_jump_enable]
 				= new DataCommon.tagDataRange(0 ,1 		 ,0   ,0);
 
-			cmn_rng[ (int)EnumRangeTableID.Range310V]	= new DataCommon.tagDataRange[Enum.GetValues(typeof(EnumCmnDataID)).Length];
-			cmn_rng[ (int)EnumRangeTableID.Range310V][(int)EnumCmnDataID.Time]
+			cmn_rng[ (int)DataCommon.EnumRange.V200]	= new DataCommon.tagDataRange[Enum.GetValues(typeof(EnumCmnDataID)).Length];
+			cmn_rng[ (int)DataCommon.EnumRange.V200][(int)EnumCmnDataID.time]
 				= new DataCommon.tagDataRange(1,9999999	,1000,4);
-			cmn_rng[ (int)EnumRangeTableID.Range310V][(int)EnumCmnDataID.EndPhase]
+			cmn_rng[ (int)DataCommon.EnumRange.V200][(int)EnumCmnDataID.end_phase]
 				= new DataCommon.tagDataRange(0 ,3599    ,0   ,1);
-			cmn_rng[ (int)EnumRangeTableID.Range310V][(int)EnumCmnDataID.EndPhaseEnable]
+			cmn_rng[ (int)DataCommon.EnumRange.V200][(int)EnumCmnDataID.end_phase_enable]
 				= new DataCommon.tagDataRange(0 ,1	     ,0   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range310V][(int)EnumCmnDataID.StepMode]
+			cmn_rng[ (int)DataCommon.EnumRange.V200][(int)EnumCmnDataID.terminate]
 				= new DataCommon.tagDataRange(0 ,2	     ,1   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range310V][(int)EnumCmnDataID.JumpStep]
+			cmn_rng[ (int)DataCommon.EnumRange.V200][(int)EnumCmnDataID.jump_step]
 				= new DataCommon.tagDataRange(0 ,255	 ,0   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range310V][(int)EnumCmnDataID.JumpStepEnable]
+			cmn_rng[ (int)DataCommon.EnumRange.V200][(int)EnumCmnDataID.jump_step_enable]
 				= new DataCommon.tagDataRange(0 ,1	     ,0   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range310V][(int)EnumCmnDataID.JumpNum]
+			cmn_rng[ (int)DataCommon.EnumRange.V200][(int)EnumCmnDataID.jump_num]
 				= new DataCommon.tagDataRange(0 ,999	 ,1   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range310V][(int)EnumCmnDataID.BranchJump0]
+			cmn_rng[ (int)DataCommon.EnumRange.V200][(int)EnumCmnDataID.branch0_jump]
 				= new DataCommon.tagDataRange(0 ,255  	 ,0   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range310V][(int)EnumCmnDataID.BranchJumpEnable0]
+			cmn_rng[ (int)DataCommon.EnumRange.V200][(int)EnumCmnDataID.branch0_jump_enable]
 				= new DataCommon.tagDataRange(0 ,1 		 ,0   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range310V][(int)EnumCmnDataID.BranchJump1]
+			cmn_rng[ (int)DataCommon.EnumRange.V200][(int)EnumCmnDataID.branch1_jump]
 				= new DataCommon.tagDataRange(0 ,255	 ,0   ,0);
-			cmn_rng[ (int)EnumRangeTableID.Range310V][(int)EnumCmnDataID.BranchJumpEnable1]
+			cmn_rng[ (int)DataCommon.EnumRange.V200][(int)EnumCmnDataID.branch1_jump_enable]
 				= new DataCommon.tagDataRange(0 ,1 		 ,0   ,0);
 
 			// The area table follows the same indexing rule as cmn_rng: the outer array is sized
-			// by EnumRange and indexed by EnumRangeTableID, with one slot per EnumAreaDataID in
+			// by EnumRange and indexed by it, with one slot per EnumAreaDataID in
 			// each row.
 			area_rng	= new DataCommon.tagDataRange[Enum.GetValues(typeof(DataCommon.EnumRange)).Length][];
-			area_rng[ (int)EnumRangeTableID.Range224V ]	= new DataCommon.tagDataRange[Enum.GetValues( typeof(EnumAreaDataID)).Length];
-			area_rng[ (int)EnumRangeTableID.Range224V ][(int)EnumAreaDataID.Freq]
+			area_rng[ (int)DataCommon.EnumRange.V100 ]	= new DataCommon.tagDataRange[Enum.GetValues( typeof(EnumAreaDataID)).Length];
+			area_rng[ (int)DataCommon.EnumRange.V100 ][(int)EnumAreaDataID.freq]
 				= new DataCommon.tagDataRange(10    ,5500 ,500 ,1);
-			area_rng[ (int)EnumRangeTableID.Range224V ][(int)EnumAreaDataID.FreqMode]
+			area_rng[ (int)DataCommon.EnumRange.V100 ][(int)EnumAreaDataID.freq_mode]
 				= new DataCommon.tagDataRange(0,2,0  ,0);
 			// These Volt, Power and Offset rows are the same values that ChangeModelDataType
 			// writes for APS_1102A, so a new table matches that model until the method is called
 			// with another one.
-			area_rng[ (int)EnumRangeTableID.Range224V ][(int)EnumAreaDataID.Volt]
+			area_rng[ (int)DataCommon.EnumRange.V100 ][(int)EnumAreaDataID.volt_vrms]
 				= new DataCommon.tagDataRange(0,1550 ,0 ,1);
-			area_rng[ (int)EnumRangeTableID.Range224V ][(int)EnumAreaDataID.Power] 
+			area_rng[ (int)DataCommon.EnumRange.V100 ][(int)EnumAreaDataID.volt_vpp] 
 				= new DataCommon.tagDataRange(0,4400 ,0 ,1);
-			area_rng[ (int)EnumRangeTableID.Range224V ][(int)EnumAreaDataID.VoltPowerMode]
+			area_rng[ (int)DataCommon.EnumRange.V100 ][(int)EnumAreaDataID.volt_mode]
 				= new DataCommon.tagDataRange(0,2	 ,0   ,0);
 			// Offset is the only signed entry, symmetric about zero. The 310V row below allows
 			// twice this span, -4400 to 4400.
-			area_rng[ (int)EnumRangeTableID.Range224V ][(int)EnumAreaDataID.Offset]
+			area_rng[ (int)DataCommon.EnumRange.V100 ][(int)EnumAreaDataID.offset]
 				= new DataCommon.tagDataRange(-2200  ,2200 ,0 ,1);
-			area_rng[ (int)EnumRangeTableID.Range224V ][(int)EnumAreaDataID.OffsetMode]	
+			area_rng[ (int)DataCommon.EnumRange.V100 ][(int)EnumAreaDataID.offset_mode]	
 				= new DataCommon.tagDataRange(0,2	 ,0   ,0);
 			// Wave allows values 0 to 18, which must cover every EnumWaveType value that a step
 			// can hold.
-			area_rng[ (int)EnumRangeTableID.Range224V ][(int)EnumAreaDataID.Wave]
+			area_rng[ (int)DataCommon.EnumRange.V100 ][(int)EnumAreaDataID.wave]
 				= new DataCommon.tagDataRange(0,18	 ,0  ,0);
-			area_rng[ (int)EnumRangeTableID.Range224V ][(int)EnumAreaDataID.WaveMode]
+			area_rng[ (int)DataCommon.EnumRange.V100 ][(int)EnumAreaDataID.wave_mode]
 				= new DataCommon.tagDataRange(0,2	 ,0   ,0);
-			area_rng[ (int)EnumRangeTableID.Range224V ][(int)EnumAreaDataID.Phase]
+			area_rng[ (int)DataCommon.EnumRange.V100 ][(int)EnumAreaDataID.start_phase]
 				= new DataCommon.tagDataRange(0,3599	 ,0   ,1);
-			area_rng[ (int)EnumRangeTableID.Range224V ][(int)EnumAreaDataID.PhaseMode]
+			area_rng[ (int)DataCommon.EnumRange.V100 ][(int)EnumAreaDataID.start_phase_mode]
 				= new DataCommon.tagDataRange(0,2	 ,0   ,0);
 			// Sync allows values 0 to 3, which must cover the EnumSepSyncOutpMode values used in
 			// tagAreaData.sync.
-			area_rng[ (int)EnumRangeTableID.Range224V ][(int)EnumAreaDataID.Sync]
+			area_rng[ (int)DataCommon.EnumRange.V100 ][(int)EnumAreaDataID.sync]
 				= new DataCommon.tagDataRange(0,3	 ,0   ,0);
-			area_rng[ (int)EnumRangeTableID.Range224V ][(int)EnumAreaDataID.SyncMode]
+			area_rng[ (int)DataCommon.EnumRange.V100 ][(int)EnumAreaDataID.sync_mode]
 				= new DataCommon.tagDataRange(0,2	 ,0   ,0);
 
-			area_rng[ (int)EnumRangeTableID.Range310V ]	= new DataCommon.tagDataRange[Enum.GetValues( typeof(EnumAreaDataID)).Length];
-			area_rng[ (int)EnumRangeTableID.Range310V ][(int)EnumAreaDataID.Freq]
+			area_rng[ (int)DataCommon.EnumRange.V200 ]	= new DataCommon.tagDataRange[Enum.GetValues( typeof(EnumAreaDataID)).Length];
+			area_rng[ (int)DataCommon.EnumRange.V200 ][(int)EnumAreaDataID.freq]
 				= new DataCommon.tagDataRange(10    ,5500	,500 ,1);
-			area_rng[ (int)EnumRangeTableID.Range310V ][(int)EnumAreaDataID.FreqMode]
+			area_rng[ (int)DataCommon.EnumRange.V200 ][(int)EnumAreaDataID.freq_mode]
 				= new DataCommon.tagDataRange(0,2	 ,0   ,0);
-			area_rng[ (int)EnumRangeTableID.Range310V ][(int)EnumAreaDataID.Volt]
+			area_rng[ (int)DataCommon.EnumRange.V200 ][(int)EnumAreaDataID.volt_vrms]
 				= new DataCommon.tagDataRange(0,3100 ,0   ,1);
-			area_rng[ (int)EnumRangeTableID.Range310V ][(int)EnumAreaDataID.Power] 
+			area_rng[ (int)DataCommon.EnumRange.V200 ][(int)EnumAreaDataID.volt_vpp] 
 				= new DataCommon.tagDataRange(0,8800 ,0   ,1);
-			area_rng[ (int)EnumRangeTableID.Range310V ][(int)EnumAreaDataID.VoltPowerMode]
+			area_rng[ (int)DataCommon.EnumRange.V200 ][(int)EnumAreaDataID.volt_mode]
 				= new DataCommon.tagDataRange(0,2	 ,0   ,0);
-			area_rng[ (int)EnumRangeTableID.Range310V ][(int)EnumAreaDataID.Offset]
+			area_rng[ (int)DataCommon.EnumRange.V200 ][(int)EnumAreaDataID.offset]
 				= new DataCommon.tagDataRange(-4400  ,4400,0 ,1);
-			area_rng[ (int)EnumRangeTableID.Range310V ][(int)EnumAreaDataID.OffsetMode]	
+			area_rng[ (int)DataCommon.EnumRange.V200 ][(int)EnumAreaDataID.offset_mode]	
 				= new DataCommon.tagDataRange(0,2	 ,0   ,0);
-			area_rng[ (int)EnumRangeTableID.Range310V ][(int)EnumAreaDataID.Wave]
+			area_rng[ (int)DataCommon.EnumRange.V200 ][(int)EnumAreaDataID.wave]
 				= new DataCommon.tagDataRange(0,18	 ,0   ,0);
-			area_rng[ (int)EnumRangeTableID.Range310V ][(int)EnumAreaDataID.WaveMode]
+			area_rng[ (int)DataCommon.EnumRange.V200 ][(int)EnumAreaDataID.wave_mode]
 				= new DataCommon.tagDataRange(0,2	 ,0   ,0);
-			area_rng[ (int)EnumRangeTableID.Range310V ][(int)EnumAreaDataID.Phase]
+			area_rng[ (int)DataCommon.EnumRange.V200 ][(int)EnumAreaDataID.start_phase]
 				= new DataCommon.tagDataRange(0,3599 ,0   ,1);
-			area_rng[ (int)EnumRangeTableID.Range310V ][(int)EnumAreaDataID.PhaseMode]
+			area_rng[ (int)DataCommon.EnumRange.V200 ][(int)EnumAreaDataID.start_phase_mode]
 				= new DataCommon.tagDataRange(0,2	 ,0   ,0);
-			area_rng[ (int)EnumRangeTableID.Range310V ][(int)EnumAreaDataID.Sync]
+			area_rng[ (int)DataCommon.EnumRange.V200 ][(int)EnumAreaDataID.sync]
 				= new DataCommon.tagDataRange(0,3	 ,0   ,0);
-			area_rng[ (int)EnumRangeTableID.Range310V ][(int)EnumAreaDataID.SyncMode]
+			area_rng[ (int)DataCommon.EnumRange.V200 ][(int)EnumAreaDataID.sync_mode]
 				= new DataCommon.tagDataRange(0,2	 ,0   ,0);
 
 			// Each command slot is indexed by EnumSeqPrmCmd. A slot with no assignment stays null,
@@ -432,20 +430,20 @@ namespace DataSequence
 			command	= new string[Enum.GetValues(typeof(EnumSeqPrmCmd)).Length];
 			command[(int)EnumSeqPrmCmd.Mode]				= ":MODE";
 			command[(int)EnumSeqPrmCmd.Range]				= ":VOLTage:RANGe";
-			command[(int)EnumSeqPrmCmd.Model]				= ":SYSTem:TUNit?";
+			command[(int)EnumSeqPrmCmd.TimeUnit]				= ":SYSTem:TUNit?";
 			command[(int)EnumSeqPrmCmd.Function]			= ":FUNCtion SIN";
-			command[(int)EnumSeqPrmCmd.MeasureMeasureMode]  = ":DISPlay:MEASure:MODE RMS";
-			// The TrfParam and ExeParam strings end in a space because parameters are appended
+			command[(int)EnumSeqPrmCmd.MeasMode]  = ":DISPlay:MEASure:MODE RMS";
+			// The CommonParam and StepParam strings end in a space because parameters are appended
 			// straight after them.
-			command[(int)EnumSeqPrmCmd.TrfParam]			= ":SOURce:SEQuence:TPARameter ";
-			command[(int)EnumSeqPrmCmd.ExeParam]			= ":SOURce:SEQuence:EPARameter ";
-			command[(int)EnumSeqPrmCmd.StepJump]			= ":SEQuence:STEP";
-			command[(int)EnumSeqPrmCmd.Start]				= ":PROGram:SELected:EXECute START";
-			command[(int)EnumSeqPrmCmd.Stop]				= ":PROGram:SELected:EXECute STOP";
-			command[(int)EnumSeqPrmCmd.Hold]				= ":PROGram:SELected:EXECute HOLD";
-			command[(int)EnumSeqPrmCmd.Branch0]				= ":PROGram:SELected:EXECute BRANCH0";
-			command[(int)EnumSeqPrmCmd.Branch1]				= ":PROGram:SELected:EXECute BRANCH1";
-			command[(int)EnumSeqPrmCmd.CurrentStep]			= ":SEQuence:CSTep?";
+			command[(int)EnumSeqPrmCmd.CommonParam]			= ":SOURce:SEQuence:TPARameter ";
+			command[(int)EnumSeqPrmCmd.StepParam]			= ":SOURce:SEQuence:EPARameter ";
+			command[(int)EnumSeqPrmCmd.SeqStep]			= ":SEQuence:STEP";
+			command[(int)EnumSeqPrmCmd.RunStart]				= ":PROGram:SELected:EXECute START";
+			command[(int)EnumSeqPrmCmd.RunStop]				= ":PROGram:SELected:EXECute STOP";
+			command[(int)EnumSeqPrmCmd.RunHold]				= ":PROGram:SELected:EXECute HOLD";
+			command[(int)EnumSeqPrmCmd.RunBranch1]				= ":PROGram:SELected:EXECute BRANCH0";
+			command[(int)EnumSeqPrmCmd.RunBranch2]				= ":PROGram:SELected:EXECute BRANCH1";
+			command[(int)EnumSeqPrmCmd.RunStep]			= ":SEQuence:CSTep?";
 		}
 
 		/// <summary>
@@ -482,33 +480,33 @@ namespace DataSequence
 			switch(mt)
 			{
 			case EnumModel.APS_1102A:
-				this.area_rng[ (int)EnumRangeTableID.Range224V][(int)EnumAreaDataID.Volt]
+				this.area_rng[ (int)DataCommon.EnumRange.V100][(int)EnumAreaDataID.volt_vrms]
 					= new DataCommon.tagDataRange(0 ,1550 ,0   ,1);
-				this.area_rng[ (int)EnumRangeTableID.Range224V][(int)EnumAreaDataID.Power] 
+				this.area_rng[ (int)DataCommon.EnumRange.V100][(int)EnumAreaDataID.volt_vpp] 
 					= new DataCommon.tagDataRange(0 ,4400 ,0   ,1);
-				this.area_rng[ (int)EnumRangeTableID.Range224V][(int)EnumAreaDataID.Offset]
+				this.area_rng[ (int)DataCommon.EnumRange.V100][(int)EnumAreaDataID.offset]
 					= new DataCommon.tagDataRange(-2200 ,2200 ,0   ,1);
-				this.area_rng[ (int)EnumRangeTableID.Range310V][(int)EnumAreaDataID.Volt]
+				this.area_rng[ (int)DataCommon.EnumRange.V200][(int)EnumAreaDataID.volt_vrms]
 					= new DataCommon.tagDataRange(0 ,3100 ,0   ,1);
-				this.area_rng[ (int)EnumRangeTableID.Range310V][(int)EnumAreaDataID.Power] 
+				this.area_rng[ (int)DataCommon.EnumRange.V200][(int)EnumAreaDataID.volt_vpp] 
 					= new DataCommon.tagDataRange(0 ,8800 ,0   ,1);
-				this.area_rng[ (int)EnumRangeTableID.Range310V][(int)EnumAreaDataID.Offset]
+				this.area_rng[ (int)DataCommon.EnumRange.V200][(int)EnumAreaDataID.offset]
 					= new DataCommon.tagDataRange(-4400 ,4400 ,0   ,1);
 				break;
 			// Every model other than APS_1102A gets these lower limits. For example, 224V Volt
 			// goes from 0–1550 down to 0–1400, and 310V Offset becomes ±4000.
 			default:
-				this.area_rng[ (int)EnumRangeTableID.Range224V][(int)EnumAreaDataID.Volt]
+				this.area_rng[ (int)DataCommon.EnumRange.V100][(int)EnumAreaDataID.volt_vrms]
 					= new DataCommon.tagDataRange(0 ,1400 ,0   ,1);
-				this.area_rng[ (int)EnumRangeTableID.Range224V][(int)EnumAreaDataID.Power] 
+				this.area_rng[ (int)DataCommon.EnumRange.V100][(int)EnumAreaDataID.volt_vpp] 
 					= new DataCommon.tagDataRange(0 ,4000 ,0   ,1);
-				this.area_rng[ (int)EnumRangeTableID.Range224V][(int)EnumAreaDataID.Offset]
+				this.area_rng[ (int)DataCommon.EnumRange.V100][(int)EnumAreaDataID.offset]
 					= new DataCommon.tagDataRange(-2000,2000 ,0   ,1);
-				this.area_rng[ (int)EnumRangeTableID.Range310V][(int)EnumAreaDataID.Volt]
+				this.area_rng[ (int)DataCommon.EnumRange.V200][(int)EnumAreaDataID.volt_vrms]
 					= new DataCommon.tagDataRange(0 ,2800 ,0   ,1);
-				this.area_rng[ (int)EnumRangeTableID.Range310V][(int)EnumAreaDataID.Power] 
+				this.area_rng[ (int)DataCommon.EnumRange.V200][(int)EnumAreaDataID.volt_vpp] 
 					= new DataCommon.tagDataRange(0 ,8000 ,0   ,1);
-				this.area_rng[ (int)EnumRangeTableID.Range310V][(int)EnumAreaDataID.Offset]
+				this.area_rng[ (int)DataCommon.EnumRange.V200][(int)EnumAreaDataID.offset]
 					= new DataCommon.tagDataRange(-4000 ,4000 ,0   ,1);
 				break;
 			}

@@ -124,7 +124,7 @@ namespace DataSequence {
         /// <returns>処理結果</returns>
         public bool SaveFileTable(String filepath) {
             lock (this) {
-                if (!Tool.SaveXmlEx(filepath, m_Table, System.Xml.Formatting.Indented)) return false;
+                if (!Tool.SaveXmlEx(filepath, m_Table, (int)System.Xml.Formatting.Indented)) return false;
             }
             return true;
         }
@@ -199,7 +199,7 @@ namespace DataSequence {
         public bool SaveFileSetting(String filepath) {
             lock (this) {
                 m_Setting.model = DataCommon.EnumTextMgr.GetDispText(m_pCmnData.Model);
-                if (!Tool.SaveXmlEx(filepath, m_Setting, System.Xml.Formatting.Indented)) return false;
+                if (!Tool.SaveXmlEx(filepath, m_Setting, (int)System.Xml.Formatting.Indented)) return false;
             }
             return true;
         }
@@ -474,19 +474,19 @@ namespace DataSequence {
                     // Each kind of reference asks for confirmation at most once. Answering No
                     // returns before anything has changed.
                     if (!is_jmp && m_Setting.datalist[i].cmn.jump_step_enable && step == m_Setting.datalist[i].cmn.jump_step - 1) {
-                        if (UserMessage.UserMessageBox(m_frmParent, CS_APS.src._12.UI_Sequence.FormSequence.FormSequence_Res.Msg_DeleteJumptoSetting, CS_APS.src._12.UI_Sequence.FormSequence.FormSequence_Res.MsgTitle_DeleteJumptoSetting, EnumBtnType.OkNo) == DialogResult.No) {
+                        if (UserMessage.UserMessageBox(m_frmParent, CS_APS.src._12.UI_Sequence.FormSequence.FormSequence_Res.Msg_DeleteJumptoSetting, CS_APS.src._12.UI_Sequence.FormSequence.FormSequence_Res.MsgTitle_DeleteJumptoSetting, EnumBtnType.BTN_YESNO) == DialogResult.No) {
                             return false;
                         }
                         is_jmp = true;
                     }
                     if (!is_br0 && m_Setting.datalist[i].cmn.branch0_jump_enable && step == m_Setting.datalist[i].cmn.branch0_jump - 1) {
-                        if (UserMessage.UserMessageBox(m_frmParent, CS_APS.src._12.UI_Sequence.FormSequence.FormSequence_Res.Msg_DeleteBranch1Setting, CS_APS.src._12.UI_Sequence.FormSequence.FormSequence_Res.MsgTitle_DeleteBranch1Setting, EnumBtnType.OkNo) == DialogResult.No) {
+                        if (UserMessage.UserMessageBox(m_frmParent, CS_APS.src._12.UI_Sequence.FormSequence.FormSequence_Res.Msg_DeleteBranch1Setting, CS_APS.src._12.UI_Sequence.FormSequence.FormSequence_Res.MsgTitle_DeleteBranch1Setting, EnumBtnType.BTN_YESNO) == DialogResult.No) {
                             return false;
                         }
                         is_br0 = true;
                     }
                     if (!is_br1 && m_Setting.datalist[i].cmn.branch1_jump_enable && step == m_Setting.datalist[i].cmn.branch1_jump - 1) {
-                        if (UserMessage.UserMessageBox(m_frmParent, CS_APS.src._12.UI_Sequence.FormSequence.FormSequence_Res.Msg_DeleteBranch2Setting, CS_APS.src._12.UI_Sequence.FormSequence.FormSequence_Res.MsgTitle_DeleteBranch2Setting, EnumBtnType.OkNo) == DialogResult.No) {
+                        if (UserMessage.UserMessageBox(m_frmParent, CS_APS.src._12.UI_Sequence.FormSequence.FormSequence_Res.Msg_DeleteBranch2Setting, CS_APS.src._12.UI_Sequence.FormSequence.FormSequence_Res.MsgTitle_DeleteBranch2Setting, EnumBtnType.BTN_YESNO) == DialogResult.No) {
                             return false;
                         }
                         is_br1 = true;

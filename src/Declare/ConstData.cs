@@ -185,12 +185,12 @@ namespace Declare
         [DllImport("file32.dll")]
         public static extern int CheckFileName(string filename);
         /// <summary>
-        /// The SystemUtil handle is passed as an int, as in the other file functions.
+        /// SystemUtil is the address of the 326-byte header buffer, so it is passed as a pointer.
         /// </summary>
         [DllImport("file32.dll")]
-        public static extern int Save0105File(string filename, int SystemUtil, int MemHndl);
+        public static extern int Save0105File(string filename, IntPtr SystemUtil, int MemHndl);
         [DllImport("file32.dll")]
-        public static extern int Read0105File(string filename, int SystemUtil, int MemHndl);
+        public static extern int Read0105File(string filename, IntPtr SystemUtil, int MemHndl);
         [DllImport("file32.dll")]
         public static extern int SaveWaveData(string filename, int MemHndl, int StartX, int size);
         [DllImport("file32.dll")]

@@ -80,7 +80,7 @@ namespace MainWaveControl
                 // The handler may be unset, in which case only the field changes.
                 if (m_UndoFlagHdr != null)
                 {
-                    m_UndoFlagHdr(m_UndoState);    // (このコントロールを包含しているFormのコールバックイベントを呼び出し)
+                    m_UndoFlagHdr.Invoke(m_UndoState);    // (このコントロールを包含しているFormのコールバックイベントを呼び出し)
                 }
             }
         }
@@ -1099,7 +1099,7 @@ namespace MainWaveControl
 
         /// <summary>
         /// Undo works by swapping which of the two buffers is shown, so a second undo swaps back.
-        /// Enable turns into Cancel and any other state turns into Default, so the owning form can
+        /// Default turns into Cancel and any other state turns into Default, so the owning form can
         /// tell an undo from a redo.
         /// </summary>
         public void EditUndoClickProcess()
@@ -1107,7 +1107,7 @@ namespace MainWaveControl
             // m_nDisp only ever takes the values 0 and 1. The expression 1 - m_nDisp always names
             // the other buffer: the shown wave swaps with its backup, and so do the markers.
             m_nDisp = 1 - m_nDisp;
-            if (m_UndoState == Undo.Enable)
+            if (m_UndoState == Undo.Default)
             {
                 UndoFlag = Undo.Cancel;
             }

@@ -273,7 +273,7 @@ namespace SubWaveControl
 						//------------------------------------------------------------------------------------------------------------
 						// ユーザ単位系と dac値 単位系で演算式の扱いが異なるので それに合わせて演算式を変換
 						//------------------------------------------------------------------------------------------------------------
-						if(		m_ArbSetting.UnitTypeY == EnumArbUnitTypeY.DacValue)
+						if(		m_ArbSetting.UnitTypeY == EnumArbUnitTypeY.Data)
 						{
 							strExpres		= WaveData.MathExp;
 						}
@@ -316,7 +316,7 @@ namespace SubWaveControl
 								m_MemManager.GetMemHndl(), ref nDataCount, strResult);
 
 						// The error is shown to the user here; the caller only sees -1.
-						if(nRet != (int)ErrorCode.Ok)
+						if(nRet != 0)
 						{
 							UserMessage.UserMessageBox(this, 
 															ErrorMsgManager.GetErrorMsg((ErrorCode)nRet),
@@ -800,7 +800,7 @@ namespace SubWaveControl
 
 			if(m_SetTextDelegate != null)
 			{
-				m_SetTextDelegate(WaveData, m_DragData.DragMode);
+				m_SetTextDelegate.Invoke(WaveData, m_DragData.DragMode);
 			}
 			Refresh();
 		}

@@ -317,9 +317,9 @@ namespace Utility
 		//***************************************************************************
 		private void DlgMessageBox_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			// Closing is allowed only when m_bCloseOK is set and the reason is not UserClosing, so
-			// Alt+F4 and the system menu are refused.
-			if(e.CloseReason == CloseReason.UserClosing || m_bCloseOK == false)
+			// Closing is allowed only after a button set m_bCloseOK, so Alt+F4 and the system menu
+			// are refused.
+			if(m_bCloseOK == false)
 			{
 				// Alt+F4キー押下または、ウィンドウメニューからの「閉じる」ボタン押下
 
@@ -342,8 +342,10 @@ namespace Utility
 		//***************************************************************************
 		private void Btn_Click(object sender, System.EventArgs e)
 		{
-			// Only raises the flag; the close itself is triggered by the button's DialogResult.
+			// Raises the flag and closes again with the button's DialogResult (Mono raises the
+			// close before Click, where it is refused).
 			m_bCloseOK = true;
+			this.DialogResult = ((Button)sender).DialogResult;
 		}
 
 		#endregion
