@@ -7,6 +7,7 @@ namespace RCComm
 	using DataRemote;
 	using DataSequence;
 	using CS_APS.Properties;
+	using EnumAreaDataID = DataRemote.EnumAreaDataID;
 
 	public class RemoteControlMgr
 	{
@@ -198,7 +199,7 @@ namespace RCComm
 				if (m_Comm == null || m_Comm.Init(sendStr) != 0)
 				{
 					m_pCmnData.AddLogCommEvent("[Connect] Connect Error!");
-					throw new RemoteCommErrorException(Resources.CmnMsgTitle_CommError, Resources.CmnMsg_CommError);
+					throw new RemoteCommErrorException(Resources.CmnMsgTitle_CommError, Resources.CmnMsg_CommError, true);
 				}
 				m_pCmnData.AddLogCommEvent("[Connect] Connect Success!");
 

@@ -112,7 +112,7 @@ namespace SplineControl
             // Lbl_Guide
             // 
             this.Lbl_Guide.Location = new System.Drawing.Point(8, 6);
-            this.Lbl_Guide.Size = new System.Drawing.Size(284, 32);
+            this.Lbl_Guide.Size = new System.Drawing.Size(392, 16);
             this.Lbl_Guide.Text = "Ctrl+click on the wave to add a point. Drag a point to move it.";
             // 
             // Grid_Point
@@ -124,57 +124,57 @@ namespace SplineControl
             this.Grid_Point.Columns.Add("Col_No", "No.");
             this.Grid_Point.Columns.Add("Col_X", "X");
             this.Grid_Point.Columns.Add("Col_Y", "Y");
-            this.Grid_Point.Location = new System.Drawing.Point(8, 40);
+            this.Grid_Point.Location = new System.Drawing.Point(8, 24);
             this.Grid_Point.MultiSelect = false;
             this.Grid_Point.ReadOnly = true;
             this.Grid_Point.RowHeadersVisible = false;
             this.Grid_Point.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.Grid_Point.Size = new System.Drawing.Size(284, 190);
+            this.Grid_Point.Size = new System.Drawing.Size(392, 206);
             this.Grid_Point.TabIndex = 0;
             this.Grid_Point.SelectionChanged += new EventHandler(this.Grid_Point_SelectionChanged);
             // 
             // Lbl_X / Txt_X / Lbl_Y / Txt_Y
             // 
-            this.Lbl_X.Location = new System.Drawing.Point(8, 241);
+            this.Lbl_X.Location = new System.Drawing.Point(412, 27);
             this.Lbl_X.Size = new System.Drawing.Size(18, 16);
             this.Lbl_X.Text = "X";
-            this.Txt_X.Location = new System.Drawing.Point(28, 238);
-            this.Txt_X.Size = new System.Drawing.Size(112, 20);
+            this.Txt_X.Location = new System.Drawing.Point(432, 24);
+            this.Txt_X.Size = new System.Drawing.Size(140, 20);
             this.Txt_X.TabIndex = 1;
             this.Txt_X.KeyPress += new KeyPressEventHandler(this.Txt_KeyPress);
-            this.Lbl_Y.Location = new System.Drawing.Point(152, 241);
+            this.Lbl_Y.Location = new System.Drawing.Point(584, 27);
             this.Lbl_Y.Size = new System.Drawing.Size(18, 16);
             this.Lbl_Y.Text = "Y";
-            this.Txt_Y.Location = new System.Drawing.Point(172, 238);
-            this.Txt_Y.Size = new System.Drawing.Size(120, 20);
+            this.Txt_Y.Location = new System.Drawing.Point(604, 24);
+            this.Txt_Y.Size = new System.Drawing.Size(140, 20);
             this.Txt_Y.TabIndex = 2;
             this.Txt_Y.KeyPress += new KeyPressEventHandler(this.Txt_KeyPress);
             // 
             // 点編集・ファイルボタン
             // 
-            SetButton(this.Btn_Add, "Add", 8, 266, 3, this.Btn_Add_Click);
-            SetButton(this.Btn_Change, "Change", 104, 266, 4, this.Btn_Change_Click);
-            SetButton(this.Btn_Delete, "Delete", 200, 266, 5, this.Btn_Delete_Click);
-            SetButton(this.Btn_Clear, "Clear All", 8, 298, 6, this.Btn_Clear_Click);
-            SetButton(this.Btn_FileOpen, "Open...", 104, 298, 7, this.Btn_FileOpen_Click);
-            SetButton(this.Btn_FileSave, "Save...", 200, 298, 8, this.Btn_FileSave_Click);
+            SetButton(this.Btn_Add, "Add", 412, 54, 3, this.Btn_Add_Click);
+            SetButton(this.Btn_Change, "Change", 516, 54, 4, this.Btn_Change_Click);
+            SetButton(this.Btn_Delete, "Delete", 620, 54, 5, this.Btn_Delete_Click);
+            SetButton(this.Btn_Clear, "Clear All", 412, 90, 6, this.Btn_Clear_Click);
+            SetButton(this.Btn_FileOpen, "Open...", 516, 90, 7, this.Btn_FileOpen_Click);
+            SetButton(this.Btn_FileSave, "Save...", 620, 90, 8, this.Btn_FileSave_Click);
             // 
             // Lbl_Mode / Cmb_Mode（SplineMode順）
             // 
-            this.Lbl_Mode.Location = new System.Drawing.Point(8, 343);
+            this.Lbl_Mode.Location = new System.Drawing.Point(412, 135);
             this.Lbl_Mode.Size = new System.Drawing.Size(90, 16);
             this.Lbl_Mode.Text = "Interpolation";
             this.Cmb_Mode.DropDownStyle = ComboBoxStyle.DropDownList;
             this.Cmb_Mode.Items.AddRange(new object[] { "Linear", "S-Spline", "C-Spline" });
-            this.Cmb_Mode.Location = new System.Drawing.Point(104, 340);
-            this.Cmb_Mode.Size = new System.Drawing.Size(188, 21);
+            this.Cmb_Mode.Location = new System.Drawing.Point(516, 132);
+            this.Cmb_Mode.Size = new System.Drawing.Size(204, 21);
             this.Cmb_Mode.TabIndex = 9;
             // 
             // 実行・OK・キャンセル
             // 
-            SetButton(this.Btn_Exec, "Apply", 8, 372, 10, this.Btn_Exec_Click);
-            SetButton(this.Btn_OK, "OK", 104, 420, 11, this.Btn_OK_Click);
-            SetButton(this.Btn_Cancel, "Cancel", 200, 420, 12, this.Btn_Cancel_Click);
+            SetButton(this.Btn_Exec, "Apply", 412, 166, 10, this.Btn_Exec_Click);
+            SetButton(this.Btn_OK, "OK", 8, 238, 11, this.Btn_OK_Click);
+            SetButton(this.Btn_Cancel, "Cancel", 112, 238, 12, this.Btn_Cancel_Click);
             // 
             // UCtrlSpline
             // 
@@ -182,7 +182,7 @@ namespace SplineControl
                 this.Btn_Add, this.Btn_Change, this.Btn_Delete, this.Btn_Clear, this.Btn_FileOpen, this.Btn_FileSave,
                 this.Lbl_Mode, this.Cmb_Mode, this.Btn_Exec, this.Btn_OK, this.Btn_Cancel });
             this.Name = "UCtrlSpline";
-            this.Size = new System.Drawing.Size(300, 456);
+            this.Size = new System.Drawing.Size(1000, 276);
             this.VisibleChanged += new EventHandler(this.UCtrlSpline_VisibleChanged);
             ((System.ComponentModel.ISupportInitialize)(this.Grid_Point)).EndInit();
             this.ResumeLayout(false);
@@ -192,7 +192,7 @@ namespace SplineControl
         private static void SetButton(Button btn, string text, int x, int y, int tab, EventHandler click)
         {
             btn.Location = new System.Drawing.Point(x, y);
-            btn.Size = new System.Drawing.Size(92, 26);
+            btn.Size = new System.Drawing.Size(100, 30);
             btn.TabIndex = tab;
             btn.Text = text;
             btn.UseVisualStyleBackColor = true;
@@ -443,6 +443,12 @@ namespace SplineControl
         {
             double dStart = m_MainWaveCtrl.MarkPosA;
             double dEnd = m_MainWaveCtrl.MarkPosB;
+            // 補間範囲の左右（マーカーA,B）が同じ位置
+            if (dStart >= dEnd)
+            {
+                ShowErrMessage(ErrorCode.SplineSameLR);
+                return false;
+            }
             int nFirst = 0;
             while (nFirst < m_nCount && m_dSplineX[nFirst] < dStart)
             {
@@ -457,14 +463,6 @@ namespace SplineControl
             {
                 ShowErrMessage(ErrorCode.NoSplinePoint);
                 return false;
-            }
-            for (int i = nFirst + 1; i < nFirst + nNum; i++)
-            {
-                if (m_dSplineX[i] == m_dSplineX[i - 1])
-                {
-                    ShowErrMessage(ErrorCode.SplineSameLR);
-                    return false;
-                }
             }
             double[] dX = new double[nNum];
             double[] dY = new double[nNum];
