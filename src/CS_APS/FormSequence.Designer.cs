@@ -203,7 +203,7 @@ namespace CS_APS
             this.Grid_StepCommon.RowTemplate.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
             this.Grid_StepCommon.RowTemplate.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(190)))), ((int)(((byte)(255)))), ((int)(((byte)(126)))));
             this.Grid_StepCommon.RowTemplate.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.DarkBlue;
-            this.Grid_StepCommon.RowTemplate.Height = 21;
+            this.Grid_StepCommon.RowTemplate.Height = 23;
             this.Grid_StepCommon.ShowCellToolTips = false;
             this.Grid_StepCommon.TabStop = false;
             this.Grid_StepCommon.Scroll += new System.Windows.Forms.ScrollEventHandler(this.Grid_Scroll);
@@ -331,7 +331,7 @@ namespace CS_APS
             this.Grid_StepArea.RowTemplate.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
             this.Grid_StepArea.RowTemplate.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(190)))), ((int)(((byte)(255)))), ((int)(((byte)(126)))));
             this.Grid_StepArea.RowTemplate.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.DarkBlue;
-            this.Grid_StepArea.RowTemplate.Height = 21;
+            this.Grid_StepArea.RowTemplate.Height = 23;
             this.Grid_StepArea.ShowCellToolTips = false;
             this.Grid_StepArea.TabStop = false;
             this.Grid_StepArea.Scroll += new System.Windows.Forms.ScrollEventHandler(this.Grid_Scroll);

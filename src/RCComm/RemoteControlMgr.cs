@@ -1497,6 +1497,7 @@ namespace RCComm
 				if (m_evThreadEnd.WaitOne(100, false)) break;
 				
 				// 状態をチェックする
+				bool bReqTaken = false;  // この周回で要求を受け取ったか
 				try
 				{
 					bool bJustConnected = false;  // 通信開始直後かどうか
@@ -1538,6 +1539,7 @@ namespace RCComm
 					// リクエストの確認
 					if (m_evCmdReq.WaitOne(10, false))
 					{
+						bReqTaken = true;
 						if (!bJustConnected)
 						{
 							ConnectAndTargetCheck();
@@ -1564,7 +1566,7 @@ namespace RCComm
 				finally
 				{
 					// 機器操作の場合はいかなる場合にもシグナル状態を解除する
-					if (m_evCmdReq.WaitOne(10, false))
+					if (bReqTaken)
 					{
 						m_CmdReq = EnumCmdReqType.Unknown;
 						m_evCmdReq.Reset();

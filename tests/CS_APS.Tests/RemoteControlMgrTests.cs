@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using DataCommon;
@@ -8,6 +7,7 @@ using DataRemote;
 using DataSequence;
 using RCComm;
 using Xunit;
+using Res = CS_APS.Properties.Resources;
 
 namespace CS_APS.Tests
 {
@@ -23,8 +23,6 @@ namespace CS_APS.Tests
         readonly DataSequenceMgr m_Seq = new DataSequenceMgr();
         readonly Mgr m_RC = new Mgr();
         readonly List<string> m_Errors = new List<string>();   // titles of the error notices
-        static readonly ResourceManager s_Res = new ResourceManager("CS_APS.Properties.Resources", typeof(RemoteControlMgr).Assembly);
-        static string Title(string name) { return s_Res.GetString("CmnMsgTitle_" + name); }
 
         public RemoteControlMgrTests()
         {
@@ -76,7 +74,7 @@ namespace CS_APS.Tests
         {
             Environment.SetEnvironmentVariable("VISA_SIM_RESOURCE", null);
             Request(EnumCmdReqType.RmtRefresh);
-            Assert.Equal(new[] { Title("CommError") }, m_Errors);
+            Assert.Equal(new[] { Res.CmnMsgTitle_CommError }, m_Errors);
             Assert.Equal(EnumComState.Offline, m_Cmn.ComState);
 
             Instrument(EnumTextMgr.GetCmdPrmText(m_Cmn.Model));
@@ -89,7 +87,7 @@ namespace CS_APS.Tests
             foreach (EnumModel other in Enum.GetValues(typeof(EnumModel)))
                 if (other != m_Cmn.Model) Instrument(EnumTextMgr.GetCmdPrmText(other));
             Request(EnumCmdReqType.RmtRefresh);
-            Assert.Equal(Title("DevChkError"), m_Errors[1]);
+            Assert.Equal(Res.CmnMsgTitle_DevChkError, m_Errors[1]);
             Assert.Equal(EnumComState.Offline, m_Cmn.ComState);
         }
 
@@ -118,7 +116,7 @@ namespace CS_APS.Tests
             Assert.True(m_Cmn.OutpState);
             m_Rmt.Mode = EnumMode.AC_INT;
             Request(EnumCmdReqType.RmtUpdate);     // a mode change is refused while output is on
-            Assert.Equal(new[] { Title("TurnOutpOff") }, m_Errors);
+            Assert.Equal(new[] { Res.CmnMsgTitle_TurnOutpOff }, m_Errors);
             Request(EnumCmdReqType.OutpOff);
             Assert.False(m_Cmn.OutpState);
         }
@@ -181,7 +179,7 @@ namespace CS_APS.Tests
             Request(EnumCmdReqType.ArbSet);
             Request(EnumCmdReqType.OutpOn);
             Request(EnumCmdReqType.ArbClr);
-            Assert.Equal(new[] { Title("ErrorCheckResp"), Title("TurnOutpOff") }, m_Errors);
+            Assert.Equal(new[] { Res.CmnMsgTitle_ErrorCheckResp, Res.CmnMsgTitle_TurnOutpOff }, m_Errors);
         }
 
         [Fact]
