@@ -103,6 +103,12 @@ namespace CS_APS
                         return;
                     }
                 }
+                // Mono follows SC_CLOSE with WM_CLOSE; it is dropped too, so Cancel keeps the form open.
+                if (m.Msg == -1)
+                {   // WM_CLOSE
+                    m.Result = IntPtr.Zero;
+                    return;
+                }
                 
                 // Every other message gets default handling.
                 base.WndProc(ref m);

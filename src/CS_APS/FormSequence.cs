@@ -713,7 +713,9 @@ namespace CS_APS
             {
                 return;
             }
-            if (m_pSeqData == null)
+            // A leave from a row whose step is already gone commits nothing; reloading the grid
+            // from inside that row's removal would remove it again.
+            if (m_pSeqData == null || m_pSeqData.StepDataCount <= e.RowIndex)
             {
                 return;
             }
@@ -815,7 +817,7 @@ namespace CS_APS
                 return;
             }
 
-            if (Grid_StepArea.CurrentCell == null)
+            if (Grid_StepCommon.CurrentCell == null)
             {
                 return;
             }
@@ -2879,7 +2881,9 @@ namespace CS_APS
         private bool GridDataInit()
         {
             // Initialising cannot be undone, so it asks first. The selection rules are the same as
-            // copy and paste.
+            // copy and paste. The focused grid is read before the question, whose dialog takes focus.
+            bool bCmnFocused = Grid_StepCommon.Focused;
+            bool bAreaFocused = Grid_StepArea.Focused;
             if (UserMessage.UserMessageBox(this.Parent,
                                             FormSequence_Res.Msg_SettingInit,
                                             FormSequence_Res.MsgTitle_SettingInit,
@@ -2888,7 +2892,7 @@ namespace CS_APS
                 return false;
             }
 
-            if (Grid_StepCommon.Focused == true)
+            if (bCmnFocused == true)
             {
                 int nRow1 = -1;
                 int nRow2 = -1;
@@ -2935,7 +2939,7 @@ namespace CS_APS
                 UpdateCommonGrid();
                 m_bModified = true;
             }
-            if (Grid_StepArea.Focused == true)
+            if (bAreaFocused == true)
             {
                 int nRow1 = -1;
                 int nRow2 = -1;

@@ -76,11 +76,13 @@ namespace CalcCreateControl
             // 
             // Lbl_WaveType / Cmb_WaveType（CreateMode順）
             // 
+            this.Lbl_WaveType.Name = "Lbl_WaveType";
             this.Lbl_WaveType.Location = new System.Drawing.Point(8, 11);
             this.Lbl_WaveType.Size = new System.Drawing.Size(84, 16);
             this.Lbl_WaveType.Text = "Wave type";
             this.Cmb_WaveType.DropDownStyle = ComboBoxStyle.DropDownList;
             this.Cmb_WaveType.Items.AddRange(new object[] { "Sine", "Triangle", "Square", "Noise", "DC", "Expression" });
+            this.Cmb_WaveType.Name = "Cmb_WaveType";
             this.Cmb_WaveType.Location = new System.Drawing.Point(96, 8);
             this.Cmb_WaveType.Size = new System.Drawing.Size(196, 21);
             this.Cmb_WaveType.TabIndex = 0;
@@ -88,6 +90,7 @@ namespace CalcCreateControl
             // 
             // UCtrl_SubWave
             // 
+            this.UCtrl_SubWave.Name = "UCtrl_SubWave";
             this.UCtrl_SubWave.Location = new System.Drawing.Point(8, 36);
             this.UCtrl_SubWave.Size = new System.Drawing.Size(380, 194);
             this.UCtrl_SubWave.Paint += new PaintEventHandler(this.UCtrl_SubWave_Paint);
@@ -100,10 +103,12 @@ namespace CalcCreateControl
             for (int i = 0; i < Txt_Param.Length; i++)
             {
                 Lbl_Param[i] = new Label();
+                Lbl_Param[i].Name = "Lbl_Param" + i;
                 Lbl_Param[i].Location = new System.Drawing.Point(10, 23 + i * 25);
                 Lbl_Param[i].Size = new System.Drawing.Size(110, 16);
                 Lbl_Param[i].Text = s_strParamName[i];
                 Txt_Param[i] = new TextBox();
+                Txt_Param[i].Name = "Txt_Param" + i;
                 Txt_Param[i].Location = new System.Drawing.Point(124, 20 + i * 25);
                 Txt_Param[i].Size = new System.Drawing.Size(200, 20);
                 Txt_Param[i].TabIndex = i;
@@ -114,6 +119,7 @@ namespace CalcCreateControl
             }
             // サイズはマーカー幅で固定
             Txt_Param[(int)WaveParam.ParamSize].ReadOnly = true;
+            this.Grp_Param.Name = "Grp_Param";
             this.Grp_Param.Location = new System.Drawing.Point(400, 4);
             this.Grp_Param.Size = new System.Drawing.Size(380, 228);
             this.Grp_Param.TabIndex = 1;
@@ -122,24 +128,29 @@ namespace CalcCreateControl
             // 
             // Grp_Expr
             // 
+            this.Lbl_Const.Name = "Lbl_Const";
             this.Lbl_Const.Location = new System.Drawing.Point(10, 18);
             this.Lbl_Const.Size = new System.Drawing.Size(200, 16);
             this.Lbl_Const.Text = "Constants";
+            this.Txt_Const.Name = "Txt_Const";
             this.Txt_Const.Location = new System.Drawing.Point(10, 36);
             this.Txt_Const.Multiline = true;
             this.Txt_Const.ScrollBars = ScrollBars.Vertical;
             this.Txt_Const.Size = new System.Drawing.Size(360, 70);
             this.Txt_Const.TabIndex = 0;
             this.Txt_Const.Leave += new EventHandler(this.Txt_Const_Leave);
+            this.Lbl_Expr.Name = "Lbl_Expr";
             this.Lbl_Expr.Location = new System.Drawing.Point(10, 114);
             this.Lbl_Expr.Size = new System.Drawing.Size(200, 16);
             this.Lbl_Expr.Text = "Expression";
+            this.Txt_Expr.Name = "Txt_Expr";
             this.Txt_Expr.Location = new System.Drawing.Point(10, 132);
             this.Txt_Expr.Size = new System.Drawing.Size(360, 20);
             this.Txt_Expr.TabIndex = 1;
             this.Txt_Expr.Leave += new EventHandler(this.Txt_Expr_Leave);
-            SetButton(this.Btn_Comp, "Compute", 10, 162, 2, this.Btn_Comp_Click);
+            SetButton(this.Btn_Comp, "Btn_Comp", "Compute", 10, 162, 2, this.Btn_Comp_Click);
             this.Grp_Expr.Controls.AddRange(new Control[] { this.Lbl_Const, this.Txt_Const, this.Lbl_Expr, this.Txt_Expr, this.Btn_Comp });
+            this.Grp_Expr.Name = "Grp_Expr";
             this.Grp_Expr.Location = new System.Drawing.Point(400, 4);
             this.Grp_Expr.Size = new System.Drawing.Size(380, 228);
             this.Grp_Expr.TabIndex = 2;
@@ -149,8 +160,8 @@ namespace CalcCreateControl
             // 
             // Btn_OK / Btn_Cancel
             // 
-            SetButton(this.Btn_OK, "OK", 8, 238, 3, this.Btn_OK_Click);
-            SetButton(this.Btn_Cancel, "Cancel", 112, 238, 4, this.Btn_Cancel_Click);
+            SetButton(this.Btn_OK, "Btn_OK", "OK", 8, 238, 3, this.Btn_OK_Click);
+            SetButton(this.Btn_Cancel, "Btn_Cancel", "Cancel", 112, 238, 4, this.Btn_Cancel_Click);
             // 
             // UCtrlCalcCreate
             // 
@@ -166,8 +177,9 @@ namespace CalcCreateControl
             this.ResumeLayout(false);
         }
 
-        private static void SetButton(Button btn, string text, int x, int y, int tab, EventHandler click)
+        private static void SetButton(Button btn, string name, string text, int x, int y, int tab, EventHandler click)
         {
+            btn.Name = name;
             btn.Location = new System.Drawing.Point(x, y);
             btn.Size = new System.Drawing.Size(100, 30);
             btn.TabIndex = tab;

@@ -111,6 +111,7 @@ namespace SplineControl
             // 
             // Lbl_Guide
             // 
+            this.Lbl_Guide.Name = "Lbl_Guide";
             this.Lbl_Guide.Location = new System.Drawing.Point(8, 6);
             this.Lbl_Guide.Size = new System.Drawing.Size(392, 16);
             this.Lbl_Guide.Text = "Ctrl+click on the wave to add a point. Drag a point to move it.";
@@ -124,6 +125,7 @@ namespace SplineControl
             this.Grid_Point.Columns.Add("Col_No", "No.");
             this.Grid_Point.Columns.Add("Col_X", "X");
             this.Grid_Point.Columns.Add("Col_Y", "Y");
+            this.Grid_Point.Name = "Grid_Point";
             this.Grid_Point.Location = new System.Drawing.Point(8, 24);
             this.Grid_Point.MultiSelect = false;
             this.Grid_Point.ReadOnly = true;
@@ -135,16 +137,20 @@ namespace SplineControl
             // 
             // Lbl_X / Txt_X / Lbl_Y / Txt_Y
             // 
+            this.Lbl_X.Name = "Lbl_X";
             this.Lbl_X.Location = new System.Drawing.Point(412, 27);
             this.Lbl_X.Size = new System.Drawing.Size(18, 16);
             this.Lbl_X.Text = "X";
+            this.Txt_X.Name = "Txt_X";
             this.Txt_X.Location = new System.Drawing.Point(432, 24);
             this.Txt_X.Size = new System.Drawing.Size(140, 20);
             this.Txt_X.TabIndex = 1;
             this.Txt_X.KeyPress += new KeyPressEventHandler(this.Txt_KeyPress);
+            this.Lbl_Y.Name = "Lbl_Y";
             this.Lbl_Y.Location = new System.Drawing.Point(584, 27);
             this.Lbl_Y.Size = new System.Drawing.Size(18, 16);
             this.Lbl_Y.Text = "Y";
+            this.Txt_Y.Name = "Txt_Y";
             this.Txt_Y.Location = new System.Drawing.Point(604, 24);
             this.Txt_Y.Size = new System.Drawing.Size(140, 20);
             this.Txt_Y.TabIndex = 2;
@@ -152,29 +158,31 @@ namespace SplineControl
             // 
             // 点編集・ファイルボタン
             // 
-            SetButton(this.Btn_Add, "Add", 412, 54, 3, this.Btn_Add_Click);
-            SetButton(this.Btn_Change, "Change", 516, 54, 4, this.Btn_Change_Click);
-            SetButton(this.Btn_Delete, "Delete", 620, 54, 5, this.Btn_Delete_Click);
-            SetButton(this.Btn_Clear, "Clear All", 412, 90, 6, this.Btn_Clear_Click);
-            SetButton(this.Btn_FileOpen, "Open...", 516, 90, 7, this.Btn_FileOpen_Click);
-            SetButton(this.Btn_FileSave, "Save...", 620, 90, 8, this.Btn_FileSave_Click);
+            SetButton(this.Btn_Add, "Btn_Add", "Add", 412, 54, 3, this.Btn_Add_Click);
+            SetButton(this.Btn_Change, "Btn_Change", "Change", 516, 54, 4, this.Btn_Change_Click);
+            SetButton(this.Btn_Delete, "Btn_Delete", "Delete", 620, 54, 5, this.Btn_Delete_Click);
+            SetButton(this.Btn_Clear, "Btn_Clear", "Clear All", 412, 90, 6, this.Btn_Clear_Click);
+            SetButton(this.Btn_FileOpen, "Btn_FileOpen", "Open...", 516, 90, 7, this.Btn_FileOpen_Click);
+            SetButton(this.Btn_FileSave, "Btn_FileSave", "Save...", 620, 90, 8, this.Btn_FileSave_Click);
             // 
             // Lbl_Mode / Cmb_Mode（SplineMode順）
             // 
+            this.Lbl_Mode.Name = "Lbl_Mode";
             this.Lbl_Mode.Location = new System.Drawing.Point(412, 135);
             this.Lbl_Mode.Size = new System.Drawing.Size(90, 16);
             this.Lbl_Mode.Text = "Interpolation";
             this.Cmb_Mode.DropDownStyle = ComboBoxStyle.DropDownList;
             this.Cmb_Mode.Items.AddRange(new object[] { "Linear", "S-Spline", "C-Spline" });
+            this.Cmb_Mode.Name = "Cmb_Mode";
             this.Cmb_Mode.Location = new System.Drawing.Point(516, 132);
             this.Cmb_Mode.Size = new System.Drawing.Size(204, 21);
             this.Cmb_Mode.TabIndex = 9;
             // 
             // 実行・OK・キャンセル
             // 
-            SetButton(this.Btn_Exec, "Apply", 412, 166, 10, this.Btn_Exec_Click);
-            SetButton(this.Btn_OK, "OK", 8, 238, 11, this.Btn_OK_Click);
-            SetButton(this.Btn_Cancel, "Cancel", 112, 238, 12, this.Btn_Cancel_Click);
+            SetButton(this.Btn_Exec, "Btn_Exec", "Apply", 412, 166, 10, this.Btn_Exec_Click);
+            SetButton(this.Btn_OK, "Btn_OK", "OK", 8, 238, 11, this.Btn_OK_Click);
+            SetButton(this.Btn_Cancel, "Btn_Cancel", "Cancel", 112, 238, 12, this.Btn_Cancel_Click);
             // 
             // UCtrlSpline
             // 
@@ -189,8 +197,9 @@ namespace SplineControl
             this.PerformLayout();
         }
 
-        private static void SetButton(Button btn, string text, int x, int y, int tab, EventHandler click)
+        private static void SetButton(Button btn, string name, string text, int x, int y, int tab, EventHandler click)
         {
+            btn.Name = name;
             btn.Location = new System.Drawing.Point(x, y);
             btn.Size = new System.Drawing.Size(100, 30);
             btn.TabIndex = tab;
