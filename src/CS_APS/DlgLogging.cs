@@ -104,7 +104,7 @@ namespace CS_APS
                     }
                 }
                 // Mono follows SC_CLOSE with WM_CLOSE; it is dropped too, so Cancel keeps the form open.
-                if (m.Msg == -1)
+                if (m.Msg == 0x0010)
                 {   // WM_CLOSE
                     m.Result = IntPtr.Zero;
                     return;

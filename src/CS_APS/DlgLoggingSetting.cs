@@ -245,7 +245,7 @@ namespace CS_APS
             {
                 // If assigning the stored type throws, the first listed type is selected and
                 // written back, so the manager and the combo box agree.
-                Cmb_Measure.SelectedValue = m_RmtMgr.Measer;
+                Cmb_Measure.SelectedValue = m_RmtMgr.Measer.ToString();
             }
             catch
             {

@@ -1285,6 +1285,10 @@ namespace CS_APS
                 {
                     UserMessage.UserMessageBox(this.Parent, FormRemote_Res.Msg_SaveFileError, FormRemote_Res.MsgTitle_SaveFileError);
                 }
+                else
+                {
+                    m_strFilePath = strWorkFilePath;
+                }
             }
         }
 

@@ -37,10 +37,12 @@ namespace CS_APS.Tests
 
         public void Dispose()
         {
+            if (!m_Form.IsDisposed)
+            {
+                OnDialog<Utility.DlgMessageBox>(mb => Press(mb, DialogResult.Yes));
+                m_Form.Close();
+            }
             m_Watch.Dispose();
-            if (m_Form.IsDisposed) return;
-            OnDialog<Utility.DlgMessageBox>(mb => Press(mb, DialogResult.Yes));
-            m_Form.Close();
         }
 
         T Get<T>(object o, string name)
@@ -160,11 +162,12 @@ namespace CS_APS.Tests
         {
             OnDialog<Utility.DlgMessageBox>(mb => Press(mb, DialogResult.No));
             m_Form.Close();
+            Assert.Null(m_Stray);
             Assert.False(m_Form.IsDisposed);
 
-            // The program's message loop ends once the window is closed.
-            OnDialog<FormMainFrame>(f => { OnDialog<Utility.DlgMessageBox>(mb => Press(mb, DialogResult.Yes)); f.Close(); });
-            Application.Run(m_Form);
+            OnDialog<Utility.DlgMessageBox>(mb => Press(mb, DialogResult.Yes));
+            m_Form.Close();
+            Assert.Null(m_Stray);
             Assert.True(m_Form.IsDisposed);
             Assert.Null(Get<Thread>(Get<RCComm.RemoteControlMgr>(m_Form, "m_RCMgr"), "m_Thread"));
         }

@@ -67,7 +67,11 @@ namespace CS_APS.Tests
                         (new[] { "Btn_01", "Btn_02", "Btn_03" }.Select(n => F<Button>(f, n)).FirstOrDefault(b => b.Visible && b.DialogResult == m_Reply)
                             ?? F<Button>(f, "Btn_01")).PerformClick();
                     }
-                    else if (m_Dialogs.Count > 0) m_Dialogs.Dequeue()(f);
+                    else if (m_Dialogs.Count > 0)
+                    {
+                        Action<Form> act = m_Dialogs.Dequeue();
+                        f.BeginInvoke((MethodInvoker)(() => act(f)));   // out of Tick, so a box it shows is answered too
+                    }
                     else { m_Shown.Add("unexpected " + f.GetType().Name); f.DialogResult = DialogResult.Cancel; }
                 }
             };
