@@ -118,7 +118,7 @@ namespace CS_APS.Tests
         [Fact]
         public void Config_ChosenModelShowsInStatusBar()
         {
-            EnumModel other = Enum.GetValues(typeof(EnumModel)).Cast<EnumModel>().First(m => m != Cmn.Model);
+            EnumModel before = Cmn.Model, other = Enum.GetValues(typeof(EnumModel)).Cast<EnumModel>().First(m => m != before);
             OnDialog<DlgCommSetting>(dlg =>
             {
                 ((ComboBox)dlg.Controls["Cmb_Model"]).SelectedItem = EnumTextMgr.GetDispText(other);
@@ -128,7 +128,7 @@ namespace CS_APS.Tests
 
             Until(() => Status("StsLbl_Equipment") == EnumTextMgr.GetDispText(other));
             Assert.Equal(other, Cmn.Model);
-            Instrument();
+            Cmn.SetCommInfo(before, Cmn.RemoteCtrlIF);     // the stored model as the other tests found it
         }
 
         [Fact]

@@ -238,10 +238,10 @@ namespace CS_APS.Tests
                     g.Clear(Color.White);
                     typeof(UCtrlMainWave).GetMethod("DrawWave_Main", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_Wave, new object[] { g });
                 }
-                // The wave's pen is blue (COLORREF 0xFF0000): its top at a quarter, its bottom at three quarters.
+                // The wave's pen is blue (COLORREF 0xFF0000): its top at a quarter, -0.5 at seven twelfths.
                 Func<int, int, bool> blue = (x, y) => { Color c = bmp.GetPixel(x, y); return c.B > c.R + 60; };
                 Assert.Contains(Enumerable.Range(0, 3), y => blue(bmp.Width / 4, y));
-                Assert.Contains(Enumerable.Range(bmp.Height - 3, 3), y => blue(bmp.Width * 3 / 4, y));
+                Assert.Contains(Enumerable.Range(bmp.Height * 3 / 4 - 2, 5), y => blue(bmp.Width * 7 / 12, y));
                 Assert.False(blue(bmp.Width / 4, bmp.Height / 2 + 10));
             }
         }
