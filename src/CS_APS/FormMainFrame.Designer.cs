@@ -730,7 +730,6 @@ namespace CS_APS {
             if (m_dlgLogging.Visible) {
                 m_dlgLogging.Select();  return;
             }
-            if (m_dlgLogging.IsDisposed) m_dlgLogging = new DlgLogging(ref m_CmnData, ref m_RmtData, ref m_RCMgr);
             m_dlgLogging.CreateGridColumn();
             m_dlgLogging.Show();
 

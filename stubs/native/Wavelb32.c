@@ -203,8 +203,6 @@ int32_t W_CalcWave(int32_t src, int32_t dst, int32_t rslt, double s, double w, d
     return 0;
 }
 
-void W_InitRand(int32_t number) { seed = number ? (uint32_t)number : 2463534242u; }
-
 /* the samples [s, s+len) stretched or squeezed onto [es, es+elen) (elen < 0: mirrored);
    the rest of the wave of width w stays */
 int32_t W_CompWaveX(int32_t h, double s, double len, int32_t w, double es, double elen)
