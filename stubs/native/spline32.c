@@ -92,3 +92,14 @@ int32_t Spline_Hokan_Spline(int32_t mode, int32_t h, double a, double b, double 
 {
     return fill(mode, h, a, b, px, py, cnt, w, hy);
 }
+
+/* Sorts the points first..last (last included) by x, carrying each y with its x. */
+void Q_Sort(double *px, double *py, int32_t first, int32_t last)
+{
+    int32_t i, j;
+    for (i = first + 1; i <= last; i++) {
+        double x = px[i], y = py[i];
+        for (j = i - 1; j >= first && px[j] > x; j--) px[j + 1] = px[j], py[j + 1] = py[j];
+        px[j + 1] = x, py[j + 1] = y;
+    }
+}

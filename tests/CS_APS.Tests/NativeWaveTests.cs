@@ -13,12 +13,14 @@ using DataSequence;
 using Declare;
 using MainWaveControl;
 using RCComm;
+using SplineControl;
 using SubWaveControl;
 using Xunit;
 
 namespace CS_APS.Tests
 {
-    // The editor's jobs that run on the native stand-ins (stubs/native), through the editor's own code.
+    // The waveform editor opened as the REMOTE and SEQUENCE panels open it; its jobs run on the native
+    // stand-ins (stubs/native), through the editor's own code.
     public class NativeWaveTests : IDisposable
     {
         readonly Form m_Main = new Form();
@@ -244,6 +246,57 @@ namespace CS_APS.Tests
                 Assert.Contains(Enumerable.Range(bmp.Height * 3 / 4 - 2, 5), y => blue(bmp.Width * 7 / 12, y));
                 Assert.False(blue(bmp.Width / 4, bmp.Height / 2 + 10));
             }
+        }
+
+        [Fact]
+        public void EachPanelOpensFromItsButtonAndCancelReturns()
+        {
+            Control func = Find<Control>(m_Dlg, "Panel_Func");
+            foreach (string[] pair in new[] { new[] { "Btn_Create", "UCtrl_Create" }, new[] { "Btn_Spline", "UCtrl_Spline" },
+                                              new[] { "Btn_Elastic", "UCtrl_Elastic" }, new[] { "Btn_Calc", "UCtrl_Calc" } })
+            {
+                Click(m_Dlg, pair[0]);
+                Control panel = Find<Control>(m_Dlg, pair[1]);
+                Assert.True(panel.Visible, pair[1]);
+                Assert.False(func.Visible);
+
+                if (pair[1] == "UCtrl_Calc")
+                {
+                    // Operand B is made on its own panel and handed back to the calc panel.
+                    Control create = Find<Control>(m_Dlg, "UCtrl_CalcCreate");
+                    Click(panel, "Btn_Create");
+                    Assert.True(create.Visible);
+                    Assert.False(panel.Enabled);
+                    Click(create, "Btn_OK");
+                    Assert.False(create.Visible);
+                    Assert.True(panel.Enabled);
+                }
+
+                Click(panel, "Btn_Cancel");
+                Assert.False(panel.Visible, pair[1]);
+                Assert.True(func.Visible);
+            }
+        }
+
+        [Fact]
+        public void SplinePointsSortApplyToTheWaveAndCancelRestoresIt()
+        {
+            Click(m_Dlg, "Btn_Spline");
+            UCtrlSpline spline = Find<UCtrlSpline>(m_Dlg, "UCtrl_Spline");
+            Assert.True(m_Wave.SpMode);
+
+            spline.UpdateDataGrid(3000, 20000, SplineSelect.New);
+            spline.UpdateDataGrid(1000, 10000, SplineSelect.New);
+            Assert.Equal(new[] { 1000d, 3000d }, spline.SplineDataX.Take(spline.SplineCount));
+            Assert.Equal(0, spline.SplineIndex);
+
+            Click(spline, "Btn_Exec");
+            Assert.Equal(10000, m_Wave.GetWaveData(1000));
+            Assert.Equal(20000, m_Wave.GetWaveData(3000));
+
+            Click(spline, "Btn_Cancel");
+            Assert.Equal(0, m_Wave.GetWaveData(1000));
+            Assert.False(m_Wave.SpMode);
         }
     }
 }
