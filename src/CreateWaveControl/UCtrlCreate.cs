@@ -2264,10 +2264,10 @@ namespace CreateWaveControl
             strBuf = UCtrlCreate_Res.CrtFileHeader02 + "\n";
             DataArray.Add(strBuf);
             strBuf = UCtrlCreate_Res.CrtFileHeader03 + "\t\t\t" +
-                                                FileUnitsX[(int)m_ArbSetting.UnitTypeX] + "\n";
+                                                m_ArbSetting.CurrentUnitX + "\n";
             DataArray.Add(strBuf);
             strBuf = UCtrlCreate_Res.CrtFileHeader04 + "\t\t" +
-                                                m_ArbSetting.CurrentUnitX + "\n";
+                                                FileUnitsX[(int)m_ArbSetting.UnitTypeX] + "\n";
             DataArray.Add(strBuf);
             // Each TrimEnd('0') call already removes every trailing zero, so the second call has
             // no further effect.
@@ -2278,10 +2278,10 @@ namespace CreateWaveControl
             strBuf = UCtrlCreate_Res.CrtFileHeader07 + "\n";
             DataArray.Add(strBuf);
             strBuf = UCtrlCreate_Res.CrtFileHeader03 + "\t\t\t" +
-                                                FileUnitsY[(int)m_ArbSetting.UnitTypeY] + "\n";
+                                                m_ArbSetting.CurrentUnitY + "\n";
             DataArray.Add(strBuf);
             strBuf = UCtrlCreate_Res.CrtFileHeader04 + "\t\t" +
-                                                m_ArbSetting.CurrentUnitY + "\n";
+                                                FileUnitsY[(int)m_ArbSetting.UnitTypeY] + "\n";
             DataArray.Add(strBuf);
             strBuf = (UCtrlCreate_Res.CrtFileHeader05 + "\t\t" +
                         m_ArbSetting.DataToUnit(-32767, 11, true).TrimEnd('0').TrimEnd('0') + ", " +

@@ -1,21 +1,27 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using ArbMain;
+using CreateWaveControl;
 using DataArbMain;
 using DataCommon;
 using DataRemote;
 using DataSequence;
 using Declare;
 using MainWaveControl;
+using NationalInstruments.VisaNS;
 using RCComm;
 using SplineControl;
 using SubWaveControl;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
+using CrtRes = CS_APS.src._31.Dlg_ArbEdit.UCtrlCreate.UCtrlCreate_Res;
 
 namespace CS_APS.Tests
 {
@@ -24,6 +30,7 @@ namespace CS_APS.Tests
     public class NativeWaveTests : IDisposable
     {
         readonly Form m_Main = new Form();
+        DataCommonMgr m_Cmn = new DataCommonMgr();
         readonly RemoteControlMgr m_Comm = new RemoteControlMgr();
         readonly DlgArbMain m_Dlg;
         readonly UCtrlMainWave m_Wave;
@@ -31,14 +38,13 @@ namespace CS_APS.Tests
 
         public NativeWaveTests()
         {
-            DataCommonMgr cmn = new DataCommonMgr();
             DataRemoteMgr rmt = new DataRemoteMgr();
             DataSequenceMgr seq = new DataSequenceMgr();
-            cmn.Initialize(m_Main);
-            rmt.Initialize(m_Main, ref cmn);
-            seq.Initialize(m_Main, ref cmn);
-            m_Comm.Initialize(m_Main, cmn, rmt, seq);
-            m_Dlg = new DlgArbMain(cmn, m_Comm);
+            m_Cmn.Initialize(m_Main);
+            rmt.Initialize(m_Main, ref m_Cmn);
+            seq.Initialize(m_Main, ref m_Cmn);
+            m_Comm.Initialize(m_Main, m_Cmn, rmt, seq);
+            m_Dlg = new DlgArbMain(m_Cmn, m_Comm);
             m_Dlg.Show();
             Application.DoEvents();
             m_Wave = Find<UCtrlMainWave>(m_Dlg, "UCtrl_MainWave");
@@ -88,6 +94,58 @@ namespace CS_APS.Tests
                 act();
             }
             return shown;
+        }
+
+        // Clicks the editor's menu item; act answers the modal dialog it opens.
+        void Menu<T>(string item, Action<T> act) where T : Form
+        {
+            using (Timer t = new Timer { Interval = 50 })
+            {
+                t.Tick += (s, e) =>
+                {
+                    T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (dlg != null) { t.Stop(); act(dlg); }
+                };
+                t.Start();
+                Get<ToolStripMenuItem>(m_Dlg, item).PerformClick();
+            }
+        }
+
+        // Runs act, answering the file dialog it opens (Mono's own) with this path.
+        static void FileDialog(string path, Action act)
+        {
+            using (Timer t = new Timer { Interval = 50 })
+            {
+                t.Tick += (s, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == "DialogForm");
+                    if (f == null) return;
+                    t.Stop();
+                    object fd = Get<object>(f, "owner");
+                    Get<ComboBox>(fd, "fileNameComboBox").Text = path;
+                    Get<Button>(fd, "openSaveButton").PerformClick();
+                };
+                t.Start();
+                act();
+            }
+        }
+
+        static T Get<T>(object o, string field)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (f != null) return (T)f.GetValue(o);
+            }
+        }
+
+        static void Until(Func<bool> done)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(15); !done(); Thread.Sleep(20))
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+            }
         }
 
         object Call(string name, params object[] args)
@@ -297,6 +355,115 @@ namespace CS_APS.Tests
             Click(spline, "Btn_Cancel");
             Assert.Equal(0, m_Wave.GetWaveData(1000));
             Assert.False(m_Wave.SpMode);
+        }
+
+        [Fact]
+        public void TransferAndClearReachTheSimulatedInstrument()
+        {
+            CommInfo ci = new CommInfo();
+            m_Cmn.GetComInfo(ref ci);
+            string serial = Guid.NewGuid().ToString("N").Substring(0, 8);
+            Environment.SetEnvironmentVariable("VISA_SIM_RESOURCE", string.Format("USB0::0x{0:X4}::0x{1:X4}::{2}::INSTR", (ushort)ci.vid, (ushort)ci.pid, serial));
+            Environment.SetEnvironmentVariable("VISA_SIM_IDN", "SIM," + EnumTextMgr.GetCmdPrmText(m_Cmn.Model) + "," + serial + ",1.00");
+            short[][] arb = Get<short[][]>(SimInstrument.Current, "m_Arb");
+            Action<DlgWaveMemOperation> memory3 = d => { Find<ComboBox>(d, "Cmb_ArbAddr").SelectedIndex = 2; Click(d, "Btn_OK"); };
+            Func<bool> idle = () => !Get<ManualResetEvent>(m_Comm, "m_evCmdReq").WaitOne(0);
+
+            CreateSine();
+            Menu("Menu03_05", memory3);
+            Until(idle);
+            Assert.Equal(m_Sine.Select(v => (short)(v / 2)), arb[3]);     // halved, as the instrument takes it
+
+            Menu("Menu03_06", memory3);
+            Until(idle);
+            Assert.Null(arb[3]);
+        }
+
+        [Fact]
+        public void ConfigUnitsShowInTheMainWaveLabelsAndValues()
+        {
+            CreateSine();
+            m_Wave.MarkPosB = 1024;
+            Menu<DlgArbConfig>("Menu04_01", d =>
+            {
+                Find<ComboBox>(d, "Cmb_UnitX").SelectedIndex = (int)EnumArbUnitTypeX.Time;
+                Find<ComboBox>(d, "Cmb_UnitY").SelectedIndex = (int)EnumArbUnitTypeY.Volt;
+                Click(d, "Btn_OK");
+            });
+            // One period of the default 50 Hz across the wave, the default 5 Vpp from top to bottom.
+            Assert.Equal(new[] { "[sec]", "[Volt]", "20.0000000m", "2.500000", "5.00000000m", "2.500000" },
+                         new[] { "Lbl_UnitX1", "Lbl_UnitY1", "Lbl_EndX", "Lbl_MaxY", "Txt_MarkB0", "Txt_MarkB1" }.Select(n => Find<Control>(m_Wave, n).Text));
+        }
+
+        [Fact]
+        public void CreateListSavedAndOpenedBackInTheUnitsSet()
+        {
+            ArbSetting arb = Get<ArbSetting>(m_Dlg, "m_ArbSetting");
+            arb.UnitTypeX = EnumArbUnitTypeX.Time;
+            arb.UnitTypeY = EnumArbUnitTypeY.Volt;
+            arb.BufToMainData();
+            Click(m_Dlg, "Btn_Create");
+            UCtrlCreate create = Find<UCtrlCreate>(m_Dlg, "UCtrl_Create");
+            TypeWaveData[] list = create.WaveList;
+            list[1].bEnable = true;
+            list[1].WaveType = CreateMode.Mode_Expression;
+            list[1].StartX = 1024;
+            list[1].EndX = 2048;
+            list[1].ConstExp = "a=3";
+            list[1].MathExp = "a*x";
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wcd");
+            try
+            {
+                FileDialog(path, () => Click(create, "Btn_FileSave"));
+                Assert.Contains("0.005\t\t", File.ReadAllText(path));      // start X in seconds
+                Click(create, "Btn_AllClear");
+                Assert.False(list[0].bEnable || list[1].bEnable);
+
+                FileDialog(path, () => Click(create, "Btn_FileOpen"));
+                Assert.True(list[0].bEnable && list[1].bEnable && !list[2].bEnable);
+                Assert.Equal(4096, list[0].EndX, 6);
+                Assert.Equal(65534, list[0].Param[WaveParam.ParamAmplitude], 6);
+                Assert.Equal(1024, list[1].StartX, 6);
+                Assert.Equal(2048, list[1].EndX, 6);
+                Assert.Equal(new object[] { CreateMode.Mode_Sin, CreateMode.Mode_Expression, "a=3", "a*x" },
+                             new object[] { list[0].WaveType, list[1].WaveType, list[1].ConstExp, list[1].MathExp });
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void PrintPagesDrawTheWaveAndTheCreateList()
+        {
+            CreateSine();
+            using (Bitmap bmp = new Bitmap(850, 1100))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                Rectangle margin = new Rectangle(100, 100, 650, 900);
+                PrintPageEventArgs page = new PrintPageEventArgs(g, margin, new Rectangle(0, 0, 850, 1100), null);
+                g.Clear(Color.White);
+                typeof(UCtrlMainWave).GetMethod("pd_PrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_Wave, new object[] { null, page });
+                // The wave's blue pen: a quarter across, only at the top of the picture (below one line of text).
+                int[] ys = Enumerable.Range(0, bmp.Height).Where(y => Enumerable.Range(260, 5).Any(x => { Color c = bmp.GetPixel(x, y); return c.B > c.R + 40; })).ToArray();
+                Assert.NotEmpty(ys);
+                Assert.InRange(ys.Min(), 105, 130);
+                Assert.InRange(ys.Max(), 105, 130);
+                Assert.False(page.HasMorePages);
+
+                Click(m_Dlg, "Btn_Create");
+                UCtrlCreate create = Find<UCtrlCreate>(m_Dlg, "UCtrl_Create");
+                g.Clear(Color.White);
+                typeof(UCtrlCreate).GetMethod("pd_PrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(create, new object[] { null, page });
+                object print = Get<object>(create, "m_Print");
+                string[] lines = Get<string[]>(print, "m_strPrintData");
+                Assert.Equal(lines.Length, Get<int>(print, "m_nDataNumber"));      // every line drawn on the one page
+                Assert.Contains(CrtRes.CrtFileHeader03 + "\t\t\t[Word]\n", lines);
+                Assert.Contains(CrtRes.CrtFileHeader04 + "\t\t" + CrtRes.UnitNameX00 + "\n", lines);
+                Assert.Contains(CrtRes.CrtPrintParam01 + "\t\t\t" + CrtRes.CrtWaveType00 + "\n", lines);
+                Assert.False(page.HasMorePages);
+            }
         }
     }
 }
