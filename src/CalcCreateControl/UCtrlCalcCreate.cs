@@ -148,7 +148,7 @@ namespace CalcCreateControl
             this.Txt_Expr.Size = new System.Drawing.Size(360, 20);
             this.Txt_Expr.TabIndex = 1;
             this.Txt_Expr.Leave += new EventHandler(this.Txt_Expr_Leave);
-            SetButton(this.Btn_Comp, "Btn_Comp", "Compute", 10, 162, 2, this.Btn_Comp_Click);
+            SplineControl.UCtrlSpline.SetButton(this.Btn_Comp, "Btn_Comp", "Compute", 10, 162, 2, this.Btn_Comp_Click);
             this.Grp_Expr.Controls.AddRange(new Control[] { this.Lbl_Const, this.Txt_Const, this.Lbl_Expr, this.Txt_Expr, this.Btn_Comp });
             this.Grp_Expr.Name = "Grp_Expr";
             this.Grp_Expr.Location = new System.Drawing.Point(400, 4);
@@ -160,8 +160,8 @@ namespace CalcCreateControl
             // 
             // Btn_OK / Btn_Cancel
             // 
-            SetButton(this.Btn_OK, "Btn_OK", "OK", 8, 238, 3, this.Btn_OK_Click);
-            SetButton(this.Btn_Cancel, "Btn_Cancel", "Cancel", 112, 238, 4, this.Btn_Cancel_Click);
+            SplineControl.UCtrlSpline.SetButton(this.Btn_OK, "Btn_OK", "OK", 8, 238, 3, this.Btn_OK_Click);
+            SplineControl.UCtrlSpline.SetButton(this.Btn_Cancel, "Btn_Cancel", "Cancel", 112, 238, 4, this.Btn_Cancel_Click);
             // 
             // UCtrlCalcCreate
             // 
@@ -175,17 +175,6 @@ namespace CalcCreateControl
             this.Grp_Expr.ResumeLayout(false);
             this.Grp_Expr.PerformLayout();
             this.ResumeLayout(false);
-        }
-
-        private static void SetButton(Button btn, string name, string text, int x, int y, int tab, EventHandler click)
-        {
-            btn.Name = name;
-            btn.Location = new System.Drawing.Point(x, y);
-            btn.Size = new System.Drawing.Size(100, 30);
-            btn.TabIndex = tab;
-            btn.Text = text;
-            btn.UseVisualStyleBackColor = true;
-            btn.Click += click;
         }
 
         /// <summary>

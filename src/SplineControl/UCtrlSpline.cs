@@ -197,7 +197,8 @@ namespace SplineControl
             this.PerformLayout();
         }
 
-        private static void SetButton(Button btn, string name, string text, int x, int y, int tab, EventHandler click)
+        /// <summary>Places a panel button (also used by the calc-create panel).</summary>
+        internal static void SetButton(Button btn, string name, string text, int x, int y, int tab, EventHandler click)
         {
             btn.Name = name;
             btn.Location = new System.Drawing.Point(x, y);
