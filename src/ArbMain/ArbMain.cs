@@ -81,12 +81,12 @@ namespace ArbMain
         }
 
         /// <summary>
-        /// Returns early for unmapped codes and shows nothing for mapped ones either, so callers
-        /// cannot rely on it to notify the user.
+        /// Shows the code's message in an error box with OK. Returns early for unmapped codes.
         /// </summary>
         public static void ShowErrMessageBox(ErrorCode Code)
         {
             if( ! ht.Contains(Code) ) { return; }
+            UserMessage.UserMessageBox(null, GetErrorMsg(Code), EnumIconType.ICON_ERROR, EnumBtnType.BTN_OKONLY);
         }
 
     }

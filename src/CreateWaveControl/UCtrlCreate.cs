@@ -1038,7 +1038,8 @@ namespace CreateWaveControl
 
             // お漏らし対策　予期しない波形を上書きしてしまわないように
             // 移動したページが訪れていなかったら前に選択されていた波形タイプを代入
-            if (!m_WaveData[m_nPage].bVisit)
+            // An enabled page keeps its own type.
+            if (!m_WaveData[m_nPage].bVisit && !m_WaveData[m_nPage].bEnable)
             {
                 m_WaveData[m_nPage].WaveType = (CreateMode)type;
                 m_WaveData[m_nPage].bVisit = true;
@@ -1165,7 +1166,8 @@ namespace CreateWaveControl
         private void Btn_Clear_Click(object sender, System.EventArgs e)
         {
             // Clearing a page resets its parameters and expressions but keeps its type, range and
-            // enabled state. It also becomes unvisited again, so the next page move sets its type.
+            // enabled state. It also becomes unvisited again, so, while disabled, the next page move
+            // sets its type.
             UCtrl_SubWave.ClearMemory(0, 4096);
             m_WaveData[m_nPage].bVisit = false;
             m_WaveData[m_nPage].Param[WaveParam.ParamAmplitude] = (double)32767 * 2;

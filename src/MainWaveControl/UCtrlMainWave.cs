@@ -456,9 +456,8 @@ namespace MainWaveControl
 
             Pic_Wave.Focus();
 
-            // A press on the strip away from any marker starts dragging A. Over B it drags B. Over
-            // A it sets None.
-            if (m_OnMarker == DrugMark.None)
+            // A press on the strip over A drags A, over B drags B, away from any marker nothing.
+            if (m_OnMarker == DrugMark.A)
             {
                 m_DrugMode = DrugMark.A;
             }

@@ -34,20 +34,22 @@ int32_t SaveWaveData(const char *fn, int32_t h, int32_t s, int32_t size)
     return fclose(f) ? -1 : 0;
 }
 
-/* lines without a leading number are passed over */
+/* lines without a leading number are passed over; a file with none leaves the memory as it was */
 int32_t LoadWaveData(const char *fn, int32_t h, int32_t s, int32_t size)
 {
-    short *d = range(h, s, &size);
+    short *d = range(h, s, &size), *t;
     char line[256], *e;
     FILE *f;
     int i = 0;
     if (!d || !(f = fopen(fn, "r"))) return -1;
-    memset(d, 0, size * sizeof(short));
+    if (!(t = calloc(size + 1, sizeof(short)))) { fclose(f); return -1; }
     while (i < size && fgets(line, sizeof line, f)) {
         double v = strtod(line, &e);
-        if (e != line) d[i++] = wl_clamp(v);
+        if (e != line) t[i++] = wl_clamp(v);
     }
     fclose(f);
+    if (i) memcpy(d, t, size * sizeof(short));
+    free(t);
     return i ? 0 : -1;
 }
 

@@ -278,12 +278,60 @@ namespace CS_APS.Tests
                 Clear();
                 Assert.True((bool)Call("OpenTxtProcess", txt));
                 Assert.Equal(m_Sine[3000], m_Wave.GetWaveData(3000));
+
+                // A file with no samples is refused with the read-failure message; the samples stay.
+                m_Wave.SetUndoData();
+                File.WriteAllLines(txt, new[] { "hello", "world" });
+                Assert.Equal(new[] { ErrorMsgManager.GetErrorMsg(ErrorCode.FileReadFailer) }, Answer(() => Assert.False((bool)Call("OpenTxtProcess", txt))));
+                Assert.Equal(m_Sine[3000], m_Wave.GetWaveData(3000));
             }
             finally
             {
                 File.Delete(wdb);
                 File.Delete(txt);
             }
+        }
+
+        // The strip above the wave: a press on a marker's tab and a move drag that marker; elsewhere nothing.
+        [Fact]
+        public void MarkerTabsDragTheirOwnMarker()
+        {
+            CreateSine();
+            m_Wave.MarkPosA = 1000;
+            m_Wave.MarkPosB = 3000;
+            m_Wave.Refresh();
+            Application.DoEvents();
+            PictureBox pic = Find<PictureBox>(m_Wave, "Pic_Wave");
+            Func<DrugMark, int> tab = m => pic.Left + (int)(double)typeof(UCtrlMainWave).GetMethod("GetMarkClientPosX", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_Wave, new object[] { m }) + (m == DrugMark.A ? -2 : 7);
+            Action<int, int> drag = (from, to) =>
+            {
+                foreach (object[] ev in new[] { new object[] { "OnMouseMove", from }, new object[] { "OnMouseDown", from }, new object[] { "OnMouseMove", to }, new object[] { "OnMouseUp", to } })
+                {
+                    typeof(Control).GetMethod((string)ev[0], BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_Wave, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)ev[1], pic.Top - 5, 0) });
+                }
+            };
+            int middle = pic.Left + pic.Width / 2;
+            drag(tab(DrugMark.A), middle);
+            Assert.InRange(m_Wave.MarkPosA, 2000, 2100);
+            Assert.Equal(3000, m_Wave.MarkPosB);
+            drag(pic.Left + pic.Width / 8, pic.Left + pic.Width / 4);
+            Assert.InRange(m_Wave.MarkPosA, 2000, 2100);
+            Assert.Equal(3000, m_Wave.MarkPosB);
+        }
+
+        // The create list: an enabled page keeps its own type when the pages are stepped through.
+        [Fact]
+        public void EnabledPageKeepsItsTypeOverAPageRoundTrip()
+        {
+            Click(m_Dlg, "Btn_Create");
+            UCtrlCreate create = Find<UCtrlCreate>(m_Dlg, "UCtrl_Create");
+            ComboBox type = Find<ComboBox>(create, "Cmb_WaveType");
+            type.SelectedIndex = (int)CreateMode.Mode_Triangle;
+            Click(create, "Btn_Page3");
+            type.SelectedIndex = (int)CreateMode.Mode_DC;
+            Click(create, "Btn_Page2");
+            Assert.Equal(CreateMode.Mode_Triangle, create.WaveList[0].WaveType);
+            Assert.Equal((int)CreateMode.Mode_Triangle, type.SelectedIndex);
         }
 
         [Fact]
