@@ -1256,7 +1256,7 @@ namespace CS_APS
                 return;
             }
 
-            // Saves over the last opened or saved file. m_bModified is not reset on this path.
+            // Saves over the last opened or saved file.
             if (m_pSeqData.SaveFileSetting(m_strOpenFilePath) == false)
             {
                 UserMessage.UserMessageBox(this.Parent, 
@@ -1264,6 +1264,7 @@ namespace CS_APS
                                             FormSequence_Res.MsgTitle_SaveFileError);
                 return;
             }
+            m_bModified = false;
         }
 
         private void Menu_01_04_Click(object sender, EventArgs e)
@@ -1428,6 +1429,7 @@ namespace CS_APS
                                             FormSequence_Res.MsgTitle_SaveFileError);
                 return;
             }
+            m_bModified = false;
         }
 
         private void Tool_04_Click(object sender, EventArgs e)

@@ -453,10 +453,12 @@ namespace DataRemote {
     // 【相電圧単位が共通データならtrue/個別データならfalse】
     public bool IsPhaseVoltUnitVrms() {
       lock (this) {
-        // Only Sin and Squ set the phase voltage in Vrms; every other waveform uses Vpp.
-        if (m_Setting.cmn.wave_type == DataCommon.EnumWaveType.Sin || m_Setting.cmn.wave_type == DataCommon.EnumWaveType.Squ) return true;
+        return IsPhaseVoltUnitVrms(m_Setting.cmn.wave_type);
       }
-      return false;
+    }
+    private static bool IsPhaseVoltUnitVrms(DataCommon.EnumWaveType wave) {
+      // Only Sin and Squ set the phase voltage in Vrms; every other waveform uses Vpp.
+      return wave == DataCommon.EnumWaveType.Sin || wave == DataCommon.EnumWaveType.Squ;
     }
 
     #endregion
@@ -776,7 +778,7 @@ namespace DataRemote {
       int p_set;
       DataCommon.tagDataRange data;
 
-      if (!CheckSettingAreaID(ref id)) return false;
+      if (!CheckSettingAreaID(ref id, setting.cmn.wave_type)) return false;
 
       p_set = 0;                        // 個別ID前提であれば初期化不要
       data = m_Table.area_rng[(int)setting.rng][(int)id];
@@ -1178,10 +1180,13 @@ namespace DataRemote {
     }
     // 【相電圧データのデータID存在チェック】
     private bool CheckSettingAreaID(ref EnumAreaDataID id) {
+      return CheckSettingAreaID(ref id, m_Setting.cmn.wave_type);
+    }
+    private bool CheckSettingAreaID(ref EnumAreaDataID id, DataCommon.EnumWaveType wave) {
       // 相電圧単位
       if (id == EnumAreaDataID.volt) {
-        // volt stands for whichever unit the current waveform uses.
-        if (IsPhaseVoltUnitVrms()) id = EnumAreaDataID.volt_vrms;
+        // volt stands for whichever unit the given waveform uses.
+        if (IsPhaseVoltUnitVrms(wave)) id = EnumAreaDataID.volt_vrms;
         else                       id = EnumAreaDataID.volt_vpp;
       }
 

@@ -64,12 +64,16 @@ namespace CS_APS.Tests
         {
             DataRemoteMgr rmt = Remote();
             string file = Path.Combine(m_Dir, "old.txt"), err = "";
-            string text = "[FILE]\nPROGID=SPSC\nVERNO=1.00\n[MODEL]\nNAME=APS-1102\n[OSCPRM]\nOSC_PRM00=0,4\nOSC_PRM01=0,1\nOSC_PRM02=1,400.0\n";
+            // An ARB wave read while the settings show SIN: its amplitude is in Vpp.
+            string text = "[FILE]\nPROGID=SPSC\nVERNO=1.00\n[MODEL]\nNAME=APS-1102\n[OSCPRM]\nOSC_PRM00=0,4\nOSC_PRM01=0,1\nOSC_PRM02=1,400.0\nOSC_PRM03=0,2\nOSC_PRM04=1,40.0\n";
             File.WriteAllText(file, text);
             Assert.True(rmt.ImportFileSetting(file, ref err));
             Assert.Equal(EnumMode.ACDC_INT, rmt.Mode);
             Assert.Equal(EnumRange.V200, rmt.Range);
             Assert.Equal("400.0", Common(rmt, DataRemote.EnumCommonDataID.freq));
+            string volt;
+            rmt.GetSettingArea(DataRemote.EnumAreaDataID.volt_vpp, out volt);
+            Assert.Equal("40.0", volt);
 
             File.WriteAllText(file, text.Replace("OSC_PRM02=1,400.0", "OSC_PRM02=1,9999.0"));
             Assert.False(rmt.ImportFileSetting(file, ref err));
