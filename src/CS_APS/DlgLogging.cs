@@ -295,6 +295,10 @@ namespace CS_APS
 
             // 最大データ数
             long nMaxLogData = 3600;
+            if (m_ListWork.Count > nMaxLogData)
+            {
+                m_ListWork.RemoveRange(0, (int)(m_ListWork.Count - nMaxLogData));
+            }
 
             // Oldest rows are dropped one at a time until existing plus new rows fit in 3600. For
             // example, 3590 rows plus 20 new ones removes 10.
