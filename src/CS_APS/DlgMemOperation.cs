@@ -156,6 +156,7 @@ namespace CS_APS
             else
             {
                 Close();
+                return;
             }
 
             this.Text = DataCommon.EnumTextMgr.GetDispText(m_Type);
