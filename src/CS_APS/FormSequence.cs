@@ -3008,6 +3008,27 @@ namespace CS_APS
 
         private bool FileOpen_SeqData()
         {
+            //      シーケンスデータ変更確認
+            if (m_bModified == true)
+            {
+                DialogResult dlgRes = UserMessage.UserMessageBox(this.Parent,
+                                                                FormSequence_Res.Msg_ChangeSeqData,
+                                                                FormSequence_Res.MsgTitle_ChangeSeqData,
+                                                                EnumIconType.ICON_QUESTION,
+                                                                EnumBtnType.BTN_YESNO_CAN);
+                if (dlgRes == DialogResult.Yes)
+                {
+                    if (FileSave_SeqData() == false)
+                    {
+                        return false;
+                    }
+                }
+                else if (dlgRes != DialogResult.No)
+                {
+                    return false;
+                }
+            }
+
             using (OpenFileDialog dlg = new OpenFileDialog())
             {
 
