@@ -2091,8 +2091,13 @@ namespace CreateWaveControl
             }
             catch
             {
-                // Any write or parse failure returns false without a message, and FileName is not
-                // updated. The file may already be partly written.
+                // Any write or parse failure shows the write error and returns false, and FileName
+                // is not updated. The file may already be partly written.
+                Utility.UserMessage.UserMessageBox(
+                    this,
+                    ErrorMsgManager.GetErrorMsg(ErrorCode.FileWriteFailer),
+                    EnumIconType.ICON_ERROR,
+                    EnumBtnType.BTN_OKONLY);
                 return false;
             }
 
@@ -2373,8 +2378,9 @@ namespace CreateWaveControl
             string strBuf = "";
 
             // Builds the line one character at a time and re-measures after each one. When the
-            // width passes the margin, the last character is dropped and the line is stored. The
-            // next chunk starts with three tabs, so wrapped text lines up with the value column.
+            // width passes the margin, the last character moves to the next chunk and the line is
+            // stored. The next chunk starts with three tabs, so wrapped text lines up with the value
+            // column.
             while (true)
             {
                 if (i >= strData.Length)
@@ -2388,16 +2394,15 @@ namespace CreateWaveControl
                 // of the width is ignored.
                 if ((int)e.Graphics.MeasureString(strBuf, m_Print.Font).Width > e.MarginBounds.Width)
                 {
-                    // The character that went past the margin is removed from this chunk. Note
-                    // that the loop index has already moved past it, so that character does not
-                    // start the next chunk either.
+                    // The character that went past the margin is removed from this chunk and
+                    // starts the next chunk instead.
                     strBuf = strBuf.Substring(0, strBuf.Length - 1) + "\n";
                     DataArray.Add(strBuf);
-                    strBuf = "\t\t\t";
+                    strBuf = "\t\t\t" + strData[i - 1];
                 }
             }
-            // Whatever is left over, including a bare tab prefix after an exact wrap, is always
-            // added as the final line. An empty strData still adds one empty line.
+            // Whatever is left over is always added as the final line. An empty strData still adds
+            // one empty line.
             DataArray.Add(strBuf);
         }
         /// <summary>
