@@ -25,6 +25,10 @@ namespace CustomControl
         /// 押下フラグを保持する変数です。
         /// </summary>
         protected bool m_bPushed = false;
+        /// <summary>
+        /// 押下前に表示されていたイメージを保持する変数です。
+        /// </summary>
+        private Image m_imgBeforePush = null;
 
         #endregion
 
@@ -125,6 +129,7 @@ namespace CustomControl
                     // Without an OnImage, a press changes neither the image nor the pushed flag.
                     if (this.OnImage != null)
                     {   // OnImage指定時
+                        if (m_bPushed == false) m_imgBeforePush = this.Image;
                         this.Image = this.OnImage;
                         m_bPushed = true;
                     }
@@ -143,11 +148,11 @@ namespace CustomControl
             {
                 if (mevent.Button == MouseButtons.Left)
                 {   // 左クリック時
-                    // Release restores OffImage and clears the pushed flag only when an OffImage
-                    // is set.
-                    if (this.OffImage != null)
+                    // Release restores OffImage, or the image shown before the press when no
+                    // OffImage is set, and clears the pushed flag.
+                    if (this.OffImage != null || m_bPushed)
                     {   // OffImage指定時
-                        this.Image = this.OffImage;
+                        this.Image = this.OffImage ?? m_imgBeforePush;
                         m_bPushed = false;
                     }
                 }
@@ -168,6 +173,7 @@ namespace CustomControl
                 {   // スペース時
                     if (this.OnImage != null)
                     {   // OnImage指定時
+                        if (m_bPushed == false) m_imgBeforePush = this.Image;
                         this.Image = this.OnImage;
                         m_bPushed = true;
                     }
@@ -186,9 +192,9 @@ namespace CustomControl
             {
                 if (kevent.KeyCode == Keys.Space)
                 {   // スペース時
-                    if (this.OffImage != null)
+                    if (this.OffImage != null || m_bPushed)
                     {   // OffImage指定時
-                        this.Image = this.OffImage;
+                        this.Image = this.OffImage ?? m_imgBeforePush;
                         m_bPushed = false;
                     }
                 }
