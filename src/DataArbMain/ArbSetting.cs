@@ -19,11 +19,11 @@ namespace DataArbMain
 				switch(id)
 				{
 				case EnumUserUnitID.Min:
-					// "#.#" rounds to one decimal place and yields an empty string for zero, so a
-					// get-then-set round trip can lose precision or fail to parse.
-					return String.Format("{0:#.#}", dMinVal);
+					// "R" keeps full precision and writes zero as "0", so a get-then-set round trip
+					// gives back the same value.
+					return String.Format("{0:R}", dMinVal);
 				case EnumUserUnitID.Max:
-					return String.Format("{0:#.#}", dMaxVal);
+					return String.Format("{0:R}", dMaxVal);
 				case EnumUserUnitID.Name:
 					return (strName);
 				default :
@@ -516,7 +516,7 @@ namespace DataArbMain
 					dData = dB * dA;
 
 					if (bAmpl == false) {
-						dData = dData - 32767;
+						dData = dData - dB * m_Setting.usery.dMinVal - 32767;
 					}
 					break;
 
@@ -705,9 +705,8 @@ namespace DataArbMain
 
 				case EnumArbUnitTypeX.User:
 					double Addr = 0;
-					// This divides by |min| + max, which equals the span only when min is not
-					// positive.
-					double dB = WAVE_WIDTH / (Math.Abs(m_Setting.userx.dMinVal) + m_Setting.userx.dMaxVal);
+					// This divides by the span max - min of the user X axis.
+					double dB = WAVE_WIDTH / (m_Setting.userx.dMaxVal - m_Setting.userx.dMinVal);
 					Addr = EngVal(strWidth) * dB;
 					return(Addr);
 
