@@ -1101,8 +1101,9 @@ namespace DataRemote {
             fileobj.Close();
           }
         } catch (Exception) {
-          // If the header cannot be written, the queued rows are dropped; the path stays set, and
-          // the File.Exists check below governs later calls.
+          // If the header cannot be written, the queued rows are dropped; the path is cleared so
+          // the next call tries to start a new file again.
+          m_strLogFile = "";
           return;
         }
       }
