@@ -1173,23 +1173,23 @@ namespace DataSequence {
                     // order used in the comments above.
                     tagDataRange r = m_Table.cmn_rng[(byte)m_Setting.rng][0];
                     int val;
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepCommonData(i, EnumCmnDataID.end_phase, out setstr);
                     r = m_Table.cmn_rng[(byte)m_Setting.rng][1];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepCommonData(i, EnumCmnDataID.end_phase_enable, out setstr);
                     r = m_Table.cmn_rng[(byte)m_Setting.rng][2];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepCommonData(i, EnumCmnDataID.terminate, out setstr);
                     r = m_Table.cmn_rng[(byte)m_Setting.rng][3];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepCommonData(i, EnumCmnDataID.jump_step, out setstr);
                     r = m_Table.cmn_rng[(byte)m_Setting.rng][4];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
                     // A jump or branch target above the step count fails the check.
                     if (val > m_Setting.datalist.Count) {
                         isTrue = false;
@@ -1197,18 +1197,18 @@ namespace DataSequence {
 
                     GetStepCommonData(i, EnumCmnDataID.jump_num, out setstr);
                     r = m_Table.cmn_rng[(byte)m_Setting.rng][6];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepCommonData(i, EnumCmnDataID.branch0_jump, out setstr);
                     r = m_Table.cmn_rng[(byte)m_Setting.rng][7];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
                     if (val > m_Setting.datalist.Count) {
                         isTrue = false;
                     }
 
                     GetStepCommonData(i, EnumCmnDataID.branch1_jump, out setstr);
                     r = m_Table.cmn_rng[(byte)m_Setting.rng][9];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
                     if (val > m_Setting.datalist.Count) {
                         isTrue = false;
                     }
@@ -1216,55 +1216,55 @@ namespace DataSequence {
                     // 区間データ部
                     GetStepAreaData(i, EnumAreaDataID.freq, out setstr);
                     r = m_Table.area_rng[(byte)m_Setting.rng][0];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.freq_mode, out setstr);
                     r = m_Table.area_rng[(byte)m_Setting.rng][1];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.offset, out setstr);
                     r = m_Table.area_rng[(byte)m_Setting.rng][5];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.offset_mode, out setstr);
                     r = m_Table.area_rng[(byte)m_Setting.rng][6];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.volt_vrms, out setstr);
                     r = m_Table.area_rng[(byte)m_Setting.rng][2];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.volt_vpp, out setstr);
                     r = m_Table.area_rng[(byte)m_Setting.rng][3];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.volt_mode, out setstr);
                     r = m_Table.area_rng[(byte)m_Setting.rng][4];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.wave, out setstr);
                     r = m_Table.area_rng[(byte)m_Setting.rng][7];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.wave_mode, out setstr);
                     r = m_Table.area_rng[(byte)m_Setting.rng][8];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.start_phase, out setstr);
                     r = m_Table.area_rng[(byte)m_Setting.rng][9];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.start_phase_mode, out setstr);
                     r = m_Table.area_rng[(byte)m_Setting.rng][10];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.sync, out setstr);
                     r = m_Table.area_rng[(byte)m_Setting.rng][11];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.sync_mode, out setstr);
                     r = m_Table.area_rng[(byte)m_Setting.rng][12];
-                    isTrue = DataRangeChecker.Check(null, setstr, ref r, out val);
+                    isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
                 }
 
                 // The sequence also needs at least one step, and the last one must end with
