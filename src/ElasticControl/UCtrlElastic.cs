@@ -213,10 +213,10 @@ namespace ElasticControl
         /// <param name="e">이벤트 인자</param>
         private void Btn_FitAmp_Click(object sender, EventArgs e)
         {
-            // The scope is measured from MarkPosA over 4096 points, not over MarkWidth as it is on
-            // entry, so the fit uses the data from mark A onward.
-            double _dScopeMax = m_MainWaveCtrl.ScopeMax(m_MainWaveCtrl.MarkPosA, 4096);
-            double _dScopeMin = m_MainWaveCtrl.ScopeMin(m_MainWaveCtrl.MarkPosA, 4096);
+            // The scope is measured from MarkPosA over MarkWidth, as it is on entry, so the fit
+            // uses the data of the marked section.
+            double _dScopeMax = m_MainWaveCtrl.ScopeMax(m_MainWaveCtrl.MarkPosA, m_MainWaveCtrl.MarkWidth);
+            double _dScopeMin = m_MainWaveCtrl.ScopeMin(m_MainWaveCtrl.MarkPosA, m_MainWaveCtrl.MarkWidth);
             // Fit to amplitude keeps the section's shape and height, and slides it so the
             // larger-magnitude side touches full scale. For example, with a scope max of 20000 and
             // a min of -10000, max becomes 32767 and min becomes -10000 - (32767 - 20000) =
@@ -234,9 +234,9 @@ namespace ElasticControl
                 EWaveMin = -32767;
                 EWaveMax = _dScopeMax + (Math.Abs(EWaveMin) - Math.Abs(_dScopeMin));
             }
-            // Offset is not recomputed here, so the offset box keeps its previous value while max
-            // and min move.
+            // Amplitude and offset are recomputed here so that they agree with the new max and min.
             EAmplitude = EWaveMax - EWaveMin;
+            EOffset = (EWaveMax + EWaveMin) / 2.0;
             SetTextY();
             // Clearing m_bFitElse tells the drawer that max and min are the authority. The
             // amplitude and offset boxes set it back to true.
