@@ -39,7 +39,7 @@ namespace Memory
             catch
             {
             }
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -123,6 +123,7 @@ namespace Memory
         public void Dispose()
         {
             this.FreeMemory();
+            GC.SuppressFinalize(this);
         }
 
         ~MemoryManager()
@@ -134,7 +135,12 @@ namespace Memory
         {
             try
             {
-                return DllFunc.W_FreeMemory(this.m_MemHndl);
+                int nResult = DllFunc.W_FreeMemory(this.m_MemHndl);
+                if (nResult != 0)
+                {
+                    this.m_MemHndl = 0;
+                }
+                return nResult;
             }
             catch
             {
@@ -193,7 +199,7 @@ namespace Memory
             {
                 return false;
             }
-            // Until this call overwrites it, m_MemHndl still holds the handle that was just freed.
+            // FreeMemory has cleared m_MemHndl, so it holds zero until this call sets it.
             if (!this.AllocMemory(nSize))
             {
                 return false;
