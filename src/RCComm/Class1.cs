@@ -280,8 +280,8 @@ namespace RCComm
 
             try
             {
-                // Expected form is "VID,PID". Fields beyond the second are not read. A null
-                // strInitInfo throws here and ends as GP_ERROR.
+                // Expected form is "VID,PID" or "VID,PID,SERIAL". Fields beyond the third are not
+                // read. A null strInitInfo throws here and ends as GP_ERROR.
                 string[] sepInitInfos =
                     strInitInfo.Split(new char[] { ',' });
                 // Input without a comma gives one field and is reported as a parameter error.
@@ -296,12 +296,23 @@ namespace RCComm
                     return rc = RCCommUSBTMC.GP_ERROR;
                 if (res_list.Count <= 0)
                     return rc = RCCommUSBTMC.GP_ERROR;
-                // The name is rebuilt with the USB0 header and the first serial found, giving
-                // "USB0::vid::pid::serial::INSTR".
+                string strSerial = res_list[0] /*Serial指定が無い場合は先頭検知デバイスを採用*/;
+                if ((sepInitInfos.Length >= 3) && (sepInitInfos[2] != ""))
+                {
+                    if (!res_list.Contains(sepInitInfos[2]))
+                    {
+                        this.m_strLastErrMsg =
+                            string.Format("Device Not Found ({0})", strInitInfo);
+                        return rc = RCCommUSBTMC.GP_ERROR;
+                    }
+                    strSerial = sepInitInfos[2];
+                }
+                // The name is rebuilt with the USB0 header and the given serial, or the first
+                // serial found when none is given, giving "USB0::vid::pid::serial::INSTR".
                 string resStr =
                     string.Format("USB0::{0}::{1}::{2}::INSTR",
                         sepInitInfos[0], sepInitInfos[1],
-                        res_list[0] /*Serial指定が無い場合は先頭検知デバイスを採用*/);
+                        strSerial);
                 // DEF_OPENTIMEOUT of 3000 ms applies only to opening. The I/O timeout is set
                 // below.
                 this.m_Session =
