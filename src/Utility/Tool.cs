@@ -180,12 +180,13 @@ namespace Utility
 
         public static void UlongToAscii(char[] ary, UInt64 data)
         {
-            int index = 0;
+            int index = ary.Length - 1;
             while (data > 0)
             {
                 UInt64 res = data % 10;
                 ary[index] = (char)(0x30 + res);
                 data /= 10;
+                index--;
             }
         }
 
