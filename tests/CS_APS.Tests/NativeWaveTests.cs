@@ -230,6 +230,19 @@ namespace CS_APS.Tests
             Assert.Equal(m_Sine[1536], m_Wave.GetWaveData(3072));
         }
 
+        // Fit to amplitude measures the marked rising quarter, which already spans 0 to full scale.
+        [Fact]
+        public void FitToAmplitudeMeasuresTheMarkedSection()
+        {
+            CreateSine();
+            m_Wave.MarkPosA = 0;
+            m_Wave.MarkPosB = 1024;
+            Click(m_Dlg, "Btn_Elastic");
+            Click(Find<Control>(m_Dlg, "UCtrl_Elastic"), "Btn_FitAmp");
+            Assert.Equal(m_Sine[512], m_Wave.GetWaveData(512));
+            Assert.Equal(m_Sine[1], m_Wave.GetWaveData(1));
+        }
+
         [Fact]
         public void CalcAddsThePastedWaveOnTheMarkedRange()
         {
@@ -475,6 +488,10 @@ namespace CS_APS.Tests
                 Assert.Equal(2048, list[1].EndX, 6);
                 Assert.Equal(new object[] { CreateMode.Mode_Sin, CreateMode.Mode_Expression, "a=3", "a*x" },
                              new object[] { list[0].WaveType, list[1].WaveType, list[1].ConstExp, list[1].MathExp });
+
+                // A list that cannot be written (its folder is a file) is refused with the write-failure message.
+                Assert.Equal(new[] { ErrorMsgManager.GetErrorMsg(ErrorCode.FileWriteFailer) },
+                             Answer(() => FileDialog(Path.Combine(path, "b.wcd"), () => Click(create, "Btn_FileSave"))));
             }
             finally
             {
@@ -502,6 +519,8 @@ namespace CS_APS.Tests
 
                 Click(m_Dlg, "Btn_Create");
                 UCtrlCreate create = Find<UCtrlCreate>(m_Dlg, "UCtrl_Create");
+                string exp = string.Concat(Enumerable.Range(1, 60).Select(n => "x*" + n + "+"));
+                create.WaveList[0].MathExp = exp;
                 g.Clear(Color.White);
                 typeof(UCtrlCreate).GetMethod("pd_PrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(create, new object[] { null, page });
                 object print = Get<object>(create, "m_Print");
@@ -510,6 +529,8 @@ namespace CS_APS.Tests
                 Assert.Contains(CrtRes.CrtFileHeader03 + "\t\t\t[Word]\n", lines);
                 Assert.Contains(CrtRes.CrtFileHeader04 + "\t\t" + CrtRes.UnitNameX00 + "\n", lines);
                 Assert.Contains(CrtRes.CrtPrintParam01 + "\t\t\t" + CrtRes.CrtWaveType00 + "\n", lines);
+                // A long expression wraps over several lines with none of its characters lost.
+                Assert.Contains(exp, string.Concat(lines).Replace("\n", "").Replace("\t", ""));
                 Assert.False(page.HasMorePages);
             }
         }
