@@ -1,5 +1,6 @@
-// Stand-in for NationalInstruments.VisaNS (not available here): only the members src/RCComm/Class1.cs
-// uses, talking to the simulated instrument in SimInstrument.cs instead of a USBTMC device.
+// Stand-in for NationalInstruments.VisaNS (not available here): only the members
+// src/RCComm/RCCommUSBTMC.cs uses, talking to the simulated instrument in SimInstrument.cs instead
+// of a USBTMC device.
 using System;
 using System.Text;
 using System.Text.RegularExpressions;
