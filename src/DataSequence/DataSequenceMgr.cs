@@ -1335,7 +1335,7 @@ namespace DataSequence {
                     String val;
                     // This command and the step command below read m_SelStep directly, so it must
                     // be a valid index before they are called.
-                    String srcss = m_Table.command[(byte)type];
+                    String strCmd = m_Table.command[(byte)type];
 
                     GetStepCommonData(m_SelStep, EnumCmnDataID.time, out val);
                     // In Second mode the value is scaled by 1000 and given one decimal place. For
@@ -1347,75 +1347,75 @@ namespace DataSequence {
                         sec = sec * 1000.0;
                         val = sec.ToString("0.0");
                     }
-                    srcss = srcss + val;
+                    strCmd = strCmd + val;
 
                     val = m_Setting.datalist[m_SelStep].cmn.end_phase_enable ? ",1" : ",0";
-                    srcss = srcss + val;
+                    strCmd = strCmd + val;
 
                     GetStepCommonData(m_SelStep, EnumCmnDataID.end_phase, out val);
-                    srcss = srcss + string.Format(",{0}", val);
+                    strCmd = strCmd + string.Format(",{0}", val);
 
-                    srcss = srcss + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].cmn.step_mode);
+                    strCmd = strCmd + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].cmn.step_mode);
                     // A disabled jump or branch is sent as 0, whatever target is stored.
                     if (m_Setting.datalist[m_SelStep].cmn.jump_step_enable) {
                         GetStepCommonData(m_SelStep, EnumCmnDataID.jump_step, out val);
-                        srcss = srcss + string.Format(",{0}", val);
+                        strCmd = strCmd + string.Format(",{0}", val);
                     } else {
-                        srcss = srcss + ",0";
+                        strCmd = strCmd + ",0";
                     }
 
                     GetStepCommonData(m_SelStep, EnumCmnDataID.jump_num, out val);
-                    srcss = srcss + string.Format(",{0}", val);
+                    strCmd = strCmd + string.Format(",{0}", val);
 
                     if (m_Setting.datalist[m_SelStep].cmn.branch0_jump_enable) {
                         GetStepCommonData(m_SelStep, EnumCmnDataID.branch0_jump, out val);
-                        srcss = srcss + string.Format(",{0}", val);
+                        strCmd = strCmd + string.Format(",{0}", val);
                     } else {
-                        srcss = srcss + ",0";
+                        strCmd = strCmd + ",0";
                     }
 
                     if (m_Setting.datalist[m_SelStep].cmn.branch1_jump_enable) {
                         GetStepCommonData(m_SelStep, EnumCmnDataID.branch1_jump, out val);
-                        srcss = srcss + string.Format(",{0}", val);
+                        strCmd = strCmd + string.Format(",{0}", val);
                     } else {
-                        srcss = srcss + ",0";
+                        strCmd = strCmd + ",0";
                     }
 
-                    return srcss;
+                    return strCmd;
                 } else if (type == EnumSeqPrmCmd.StepParam) {
                     // 区間データ
                     String val;
-                    String srcss = m_Table.command[(byte)type];
+                    String strCmd = m_Table.command[(byte)type];
 
                     GetStepAreaData(m_SelStep, EnumAreaDataID.offset, out val);
-                    srcss = srcss + val;
+                    strCmd = strCmd + val;
 
-                    srcss = srcss + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.offset_mode);
+                    strCmd = strCmd + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.offset_mode);
 
                     GetStepAreaData(m_SelStep, EnumAreaDataID.volt, out val);
-                    srcss = srcss + string.Format(",{0}", val);
+                    strCmd = strCmd + string.Format(",{0}", val);
 
-                    srcss = srcss + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.volt_mode);
+                    strCmd = strCmd + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.volt_mode);
 
                     GetStepAreaData(m_SelStep, EnumAreaDataID.freq, out val);
-                    srcss = srcss + string.Format(",{0}", val);
+                    strCmd = strCmd + string.Format(",{0}", val);
 
-                    srcss = srcss + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.freq_mode);
+                    strCmd = strCmd + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.freq_mode);
 
-                    srcss = srcss + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.wave);
+                    strCmd = strCmd + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.wave);
 
-                    srcss = srcss + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.wave_mode);
+                    strCmd = strCmd + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.wave_mode);
 
                     GetStepAreaData(m_SelStep, EnumAreaDataID.start_phase, out val);
-                    srcss = srcss + string.Format(",{0}", val);
+                    strCmd = strCmd + string.Format(",{0}", val);
 
-                    srcss = srcss + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.start_phase_mode);
+                    strCmd = strCmd + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.start_phase_mode);
 
-                    srcss = srcss + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.sync);
+                    strCmd = strCmd + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.sync);
 
-                    srcss = srcss + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.sync_mode);
+                    strCmd = strCmd + string.Format(",{0}", (int)m_Setting.datalist[m_SelStep].area.sync_mode);
 
-                    return srcss;
+                    return strCmd;
                 } else if (type == EnumSeqPrmCmd.SeqStep) {
                     // ステップNo
                     return string.Format("{0} {1}", m_Table.command[(byte)type], m_SelStep + 1);
