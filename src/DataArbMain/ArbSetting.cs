@@ -428,7 +428,7 @@ namespace DataArbMain
 				case EnumArbUnitTypeX.User:
 					// One word of the user X axis is |min - max| / 4096, e.g. range 0..1 gives
 					// about 0.000244 per word, so 0.5 maps to 2048.
-					dB = Math.Abs(m_Setting.userx.dMinVal - m_Setting.userx.dMaxVal) / 4096;
+					dB = Math.Abs(m_Setting.userx.dMinVal - m_Setting.userx.dMaxVal) / WAVE_WIDTH;
 					dAddr = (dA - m_Setting.userx.dMinVal) / dB;
 					break;
 
@@ -458,20 +458,20 @@ namespace DataArbMain
 				case EnumArbUnitTypeY.Volt:
 					// One data step is Volt / 65534, so a value of Volt maps to 65534 steps; Volt
 					// 0 would divide by zero, hence the fallback below.
-					dB = m_Setting.Volt / 65534;
+					dB = m_Setting.Volt / WAVE_HEIGHT;
 					if (dB != 0) {
 						dData = dA / dB;
 					} else {
-						dData = 65534;
+						dData = WAVE_HEIGHT;
 					}
 					break;
 
 				case EnumArbUnitTypeY.User:
 					// Maps the user Y range onto 65534 steps and then shifts so that the user
 					// minimum lands on -32767, e.g. range -1..1 puts 0 at 0 and 1 at 32767.
-					dB = 65534 / (m_Setting.usery.dMaxVal - m_Setting.usery.dMinVal);
+					dB = WAVE_HEIGHT / (m_Setting.usery.dMaxVal - m_Setting.usery.dMinVal);
 					dData = dB * (dA - m_Setting.usery.dMinVal);
-					dData = dData - 32767;
+					dData = dData - WAVE_MAX;
 					break;
 
 				default:
@@ -498,25 +498,25 @@ namespace DataArbMain
 					break;
 
 				case EnumArbUnitTypeY.Volt:
-					dB = m_Setting.Volt / 65534;
+					dB = m_Setting.Volt / WAVE_HEIGHT;
 					if (dB != 0)
 					{
 						dData = dA / dB;
 					}
 					else
 					{
-						dData = 65534;
+						dData = WAVE_HEIGHT;
 					}
 					break;
 
 				case EnumArbUnitTypeY.User:
 					// With bAmpl set the value is treated as a span and only scaled, without the
 					// shift that places the minimum at -32767.
-					dB = 65534 / (m_Setting.usery.dMaxVal - m_Setting.usery.dMinVal);
+					dB = WAVE_HEIGHT / (m_Setting.usery.dMaxVal - m_Setting.usery.dMinVal);
 					dData = dB * dA;
 
 					if (bAmpl == false) {
-						dData = dData - dB * m_Setting.usery.dMinVal - 32767;
+						dData = dData - dB * m_Setting.usery.dMinVal - WAVE_MAX;
 					}
 					break;
 
@@ -589,11 +589,11 @@ namespace DataArbMain
 					return (LocalFmt(dData, nLen));
 
 				case EnumArbUnitTypeY.Volt:
-					dTmpData = dData * m_Setting.Volt / 65534;
+					dTmpData = dData * m_Setting.Volt / WAVE_HEIGHT;
 					break;
 
 				case EnumArbUnitTypeY.User:
-					dB = (m_Setting.usery.dMaxVal - m_Setting.usery.dMinVal) / 65534;
+					dB = (m_Setting.usery.dMaxVal - m_Setting.usery.dMinVal) / WAVE_HEIGHT;
 					// The user Y midpoint corresponds to data 0, so -32767..32767 maps back onto
 					// min..max.
 					dTmpData = dData * dB + (m_Setting.usery.dMaxVal + m_Setting.usery.dMinVal) / 2;
@@ -630,11 +630,11 @@ namespace DataArbMain
 					return (LocalFmt(dData, nLen));
 
 				case EnumArbUnitTypeY.Volt:
-					dTmpData = dData * m_Setting.Volt / 65534;
+					dTmpData = dData * m_Setting.Volt / WAVE_HEIGHT;
 					break;
 
 				case EnumArbUnitTypeY.User:
-					dB = (m_Setting.usery.dMaxVal - m_Setting.usery.dMinVal) / 65534;
+					dB = (m_Setting.usery.dMaxVal - m_Setting.usery.dMinVal) / WAVE_HEIGHT;
 					// With bAmpl set only the span is converted, so the midpoint offset is left
 					// out.
 					dTmpData = dData * dB;
