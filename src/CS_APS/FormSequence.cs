@@ -199,10 +199,10 @@ namespace CS_APS
                         DataGridViewComboBoxColumn cmbBoxColumn = (DataGridViewComboBoxColumn)Grid_StepArea.Columns[nLoop];
                         cmbBoxColumn.Items.Clear();
 
-                        foreach (DataCommon.EnumSepSyncOutpMode essophase in
+                        foreach (DataCommon.EnumSepSyncOutpMode eSyncMode in
                                 Enum.GetValues(typeof(DataCommon.EnumSepSyncOutpMode)))
                         {
-                            cmbBoxColumn.Items.Add(((DataCommon.EnumTextMgr.GetDispText(essophase))));
+                            cmbBoxColumn.Items.Add(DataCommon.EnumTextMgr.GetDispText(eSyncMode));
                         }
                     }
                 }
