@@ -515,7 +515,7 @@ namespace CS_APS
                 // for the current mode. Disabled columns show no icon.
                 if (GetCell_SeqCtrlMode(e.RowIndex, e.ColumnIndex, out enSeqCtrlMode) == true)
                 {
-                    if (m_pSeqData.GetDataEnableArea((DataSequence.EnumAreaDataID)s_GridTblArea[(int)e.ColumnIndex].paramid) == true)
+                    if (m_pSeqData.GetDataEnableArea((DataSequence.EnumAreaDataID)s_GridTblArea[e.ColumnIndex].paramid) == true)
                     {
                         // INDICATOR_POS (3 px) insets the icon from the cell's top-left corner.
                         // The 17-pixel left padding on the text columns leaves room for it.
@@ -853,16 +853,16 @@ namespace CS_APS
                 return;
             }
 
-            string strSeqCtrlMode = "";
+            string strEnableFlag = "";
             if (sender.Equals(Radio_PhaseEnable) == true)
             {
                 // Enable flags are stored as "1" (on) and "0" (off). UpdateCommonGrid treats
                 // exactly "0" as disabled.
-                strSeqCtrlMode = "1";
+                strEnableFlag = "1";
             }
             else if (sender.Equals(Radio_PhaseDisable) == true)
             {
-                strSeqCtrlMode = "0";
+                strEnableFlag = "0";
             }
             else
             {
@@ -873,12 +873,12 @@ namespace CS_APS
             m_pSeqData.GetStepCommonData(nRow, enDataID, out strParam);
             // Skipped when the flag already matches. CurrentCellChanged sets these radios
             // programmatically, and that must not mark the data modified.
-            if (strParam == strSeqCtrlMode)
+            if (strParam == strEnableFlag)
             {
                 return;
             }
 
-            m_pSeqData.SetStepCommonData(nRow, enDataID, strSeqCtrlMode);
+            m_pSeqData.SetStepCommonData(nRow, enDataID, strEnableFlag);
 
             // The whole grid is redrawn so the cell switches between the grey disabled style and
             // the editable one.
@@ -2154,16 +2154,15 @@ namespace CS_APS
                 }
             }
 
-            int nStep = nRunStep;
             // The running step is kept as the fourth visible row. For run step 10, the top row is
             // 7.
-            const int nRunStepMinfrate = 3;
+            const int nRowsAboveRunStep = 3;
 
             //      3以上なら下から3
-            if (nStep > nRunStepMinfrate)
+            if (nRunStep > nRowsAboveRunStep)
             {
-                Grid_StepCommon.FirstDisplayedScrollingRowIndex = nRunStep - nRunStepMinfrate;
-                Grid_StepArea.FirstDisplayedScrollingRowIndex = nRunStep - nRunStepMinfrate;
+                Grid_StepCommon.FirstDisplayedScrollingRowIndex = nRunStep - nRowsAboveRunStep;
+                Grid_StepArea.FirstDisplayedScrollingRowIndex = nRunStep - nRowsAboveRunStep;
             }
             //      3より小さいなら先頭に
             else
@@ -2735,27 +2734,27 @@ namespace CS_APS
                                 // the distribution icon travels with it.
                                 if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.freq)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID)DataSequence.EnumAreaDataID.freq_mode);
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.freq_mode);
                                 }
                                 else if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.volt)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID)DataSequence.EnumAreaDataID.volt_mode);
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.volt_mode);
                                 }
                                 else if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.offset)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID)DataSequence.EnumAreaDataID.offset_mode);
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.offset_mode);
                                 }
                                 else if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.start_phase)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID)DataSequence.EnumAreaDataID.start_phase_mode);
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.start_phase_mode);
                                 }
                                 else if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.wave)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID)DataSequence.EnumAreaDataID.wave_mode);
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.wave_mode);
                                 }
                                 else if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.sync)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID)DataSequence.EnumAreaDataID.sync_mode);
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.sync_mode);
                                 }
                             }
                         }
@@ -2845,27 +2844,27 @@ namespace CS_APS
 
                                 if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.freq)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID)DataSequence.EnumAreaDataID.freq_mode);
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.freq_mode);
                                 }
                                 else if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.volt)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID)DataSequence.EnumAreaDataID.volt_mode);
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.volt_mode);
                                 }
                                 else if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.offset)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID)DataSequence.EnumAreaDataID.offset_mode);
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.offset_mode);
                                 }
                                 else if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.start_phase)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID)DataSequence.EnumAreaDataID.start_phase_mode);
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.start_phase_mode);
                                 }
                                 else if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.wave)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID.wave_mode));
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.wave_mode);
                                 }
                                 else if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.sync)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID)DataSequence.EnumAreaDataID.sync_mode);
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.sync_mode);
                                 }
                             }
                         }
@@ -2967,15 +2966,15 @@ namespace CS_APS
                                 // the value. Wave, start phase and sync keep their stored mode.
                                 if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.freq)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID)DataSequence.EnumAreaDataID.freq_mode);
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.freq_mode);
                                 }
                                 else if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.volt)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID)DataSequence.EnumAreaDataID.volt_mode);
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.volt_mode);
                                 }
                                 else if (s_GridTblArea[nCol].paramid == (int)DataSequence.EnumAreaDataID.offset)
                                 {
-                                    areaIDList.Add((DataSequence.EnumAreaDataID)DataSequence.EnumAreaDataID.offset_mode);
+                                    areaIDList.Add(DataSequence.EnumAreaDataID.offset_mode);
                                 }
                             }
                         }
