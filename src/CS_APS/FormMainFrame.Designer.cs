@@ -577,16 +577,16 @@ namespace CS_APS {
                 StsLbl_State.Text = DataCommon.EnumTextMgr.GetDispText(m_CmnData.ComState);                     // 通信状態
 
                 // 操作方式表示（Local/Remote/Lock→Remote/Sequence→Sequence/Sequence→Remote）
-                DataCommon.EnumControlType oldCtrl = m_CmnData.ControlType;
+                DataCommon.EnumControlType newCtrl = m_CmnData.ControlType;
                 int tabIndex = Tab_ViewChange.SelectedIndex;
-                if (tabIndex == (int)DataCommon.EnumControlType.Remote && oldCtrl != DataCommon.EnumControlType.Remote) {
+                if (tabIndex == (int)DataCommon.EnumControlType.Remote && newCtrl != DataCommon.EnumControlType.Remote) {
                     UCtrl_Remote.DeactiveView();
                 }
-                else if (tabIndex == (int)DataCommon.EnumControlType.Sequence && oldCtrl != DataCommon.EnumControlType.Sequence) {
+                else if (tabIndex == (int)DataCommon.EnumControlType.Sequence && newCtrl != DataCommon.EnumControlType.Sequence) {
                     UCtrl_Seq.DeactiveView();
                 }
                     
-                switch (oldCtrl) {
+                switch (newCtrl) {
                 case DataCommon.EnumControlType.Remote:
                     UCtrl_Remote.SelectView();
                     Tab_ViewChange.SelectedIndex = (int)DataCommon.EnumControlType.Remote;      break;
@@ -598,9 +598,9 @@ namespace CS_APS {
                 }
 
                 // モード関係の表示/非表示（Remote/Sequence）
-                StsLbl_Mode.Visible = (oldCtrl == DataCommon.EnumControlType.Sequence);
-                StsLbl_04.Visible   = (oldCtrl == DataCommon.EnumControlType.Sequence);
-                StsLbl_Time.Visible = (oldCtrl == DataCommon.EnumControlType.Sequence);
+                StsLbl_Mode.Visible = (newCtrl == DataCommon.EnumControlType.Sequence);
+                StsLbl_04.Visible   = (newCtrl == DataCommon.EnumControlType.Sequence);
+                StsLbl_Time.Visible = (newCtrl == DataCommon.EnumControlType.Sequence);
                 break;
 
             case DataCommon.EnumDataCmnNoticeID.ComState:
