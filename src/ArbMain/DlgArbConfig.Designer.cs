@@ -249,7 +249,7 @@ namespace ArbMain {
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
-            this.Load += new System.EventHandler(this.DlgArbSetting_Load);
+            this.Load += new System.EventHandler(this.DlgArbConfig_Load);
             this.Grp_UnitX.ResumeLayout(false);
             this.Grp_UnitX.PerformLayout();
             this.Grp_UnitY.ResumeLayout(false);

@@ -66,7 +66,7 @@ namespace ArbMain {
             }
         }
 
-        private void DlgArbSetting_Load(object sender, System.EventArgs e) {
+        private void DlgArbConfig_Load(object sender, System.EventArgs e) {
             // SetReference must be called before the dialog is shown. Without it the controls keep
             // their designer defaults and no unit handler has run yet.
             if (m_ArbSetting == null) { return; }
