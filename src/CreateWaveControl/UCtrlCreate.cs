@@ -1759,14 +1759,14 @@ namespace CreateWaveControl
                 // NaN marks header values the reader did not fill in. Any value still NaN after
                 // the call is rejected, because the later scaling would otherwise produce NaN
                 // addresses.
-                double dMovedFileX0 = double.NaN;
-                double dMovedFileX1 = double.NaN;
-                double dMovedFileY0 = double.NaN;
-                double dMovedFileY1 = double.NaN;
+                double dFileX0 = double.NaN;
+                double dFileX1 = double.NaN;
+                double dFileY0 = double.NaN;
+                double dFileY1 = double.NaN;
 
                 // ファイルヘッダー部の解析
-                if (DllFunc.ReadWaveListHeader(handle, ref dMovedFileX0, ref dMovedFileX1
-                                                , ref dMovedFileY0, ref dMovedFileY1) < 0)
+                if (DllFunc.ReadWaveListHeader(handle, ref dFileX0, ref dFileX1
+                                                , ref dFileY0, ref dFileY1) < 0)
                 {
                     // Every early return after CreateFile closes the handle itself, because the
                     // catch block only handles exceptions.
@@ -1783,10 +1783,10 @@ namespace CreateWaveControl
                         EnumBtnType.BTN_OKONLY);
                     return false;
                 }
-                else if (double.IsNaN(dMovedFileX0) ||
-                        double.IsNaN(dMovedFileX1) ||
-                        double.IsNaN(dMovedFileY0) ||
-                        double.IsNaN(dMovedFileY1))
+                else if (double.IsNaN(dFileX0) ||
+                        double.IsNaN(dFileX1) ||
+                        double.IsNaN(dFileY0) ||
+                        double.IsNaN(dFileY1))
                 {
                     if (handle != System.IntPtr.Zero)
                     {
@@ -1833,20 +1833,20 @@ namespace CreateWaveControl
                     // FileSave_Create writing those six without conversion.
                     m_WaveData[iIndex].StartX = FileUnitToAddr(
                                                     tWaveData.StartX,
-                                                    dMovedFileX0,
-                                                    dMovedFileX1);
+                                                    dFileX0,
+                                                    dFileX1);
                     m_WaveData[iIndex].EndX = FileUnitToAddr(
                                                     tWaveData.EndX,
-                                                    dMovedFileX0,
-                                                    dMovedFileX1);
+                                                    dFileX0,
+                                                    dFileX1);
                     m_WaveData[iIndex].Param[WaveParam.ParamAmplitude] = FileUnitToData(
                                                     tWaveData.Param[WaveParam.ParamAmplitude],
-                                                    dMovedFileY0,
-                                                    dMovedFileY1);
+                                                    dFileY0,
+                                                    dFileY1);
                     m_WaveData[iIndex].Param[WaveParam.ParamSize] = FileUnitToAddr(
                                                     tWaveData.Param[WaveParam.ParamSize],
-                                                    dMovedFileX0,
-                                                    dMovedFileX1);
+                                                    dFileX0,
+                                                    dFileX1);
                     m_WaveData[iIndex].Param[WaveParam.ParamOffset] = tWaveData.Param[WaveParam.ParamOffset];
                     m_WaveData[iIndex].Param[WaveParam.ParamPeriod] = tWaveData.Param[WaveParam.ParamPeriod];
                     m_WaveData[iIndex].Param[WaveParam.ParamPhase] = tWaveData.Param[WaveParam.ParamPhase];
@@ -1967,8 +1967,8 @@ namespace CreateWaveControl
             }
 
             string strBuf = "";
-            TypeWaveData ValEx = new TypeWaveData();
-            ValEx.ResetParam();
+            TypeWaveData tWaveData = new TypeWaveData();
+            tWaveData.ResetParam();
 
             try
             {
@@ -2020,21 +2020,21 @@ namespace CreateWaveControl
                             // Addresses are written in the current display unit, as numbers parsed
                             // back from AddrToUnit's text. FileOpen_Create reverses this with the
                             // header range written above.
-                            ValEx.StartX = double.Parse(m_ArbSetting.AddrToUnit(m_WaveData[i].StartX, 0, false));
-                            ValEx.EndX = double.Parse(m_ArbSetting.AddrToUnit(m_WaveData[i].EndX, 0, false));
-                            ValEx.WaveType = m_WaveData[i].WaveType;
-                            ValEx.Param[WaveParam.ParamOffset] = m_WaveData[i].Param[WaveParam.ParamOffset];
-                            ValEx.Param[WaveParam.ParamAmplitude] = double.Parse(
+                            tWaveData.StartX = double.Parse(m_ArbSetting.AddrToUnit(m_WaveData[i].StartX, 0, false));
+                            tWaveData.EndX = double.Parse(m_ArbSetting.AddrToUnit(m_WaveData[i].EndX, 0, false));
+                            tWaveData.WaveType = m_WaveData[i].WaveType;
+                            tWaveData.Param[WaveParam.ParamOffset] = m_WaveData[i].Param[WaveParam.ParamOffset];
+                            tWaveData.Param[WaveParam.ParamAmplitude] = double.Parse(
                                 m_ArbSetting.DataToUnit(m_WaveData[i].Param[WaveParam.ParamAmplitude], 0, false, true));
-                            ValEx.Param[WaveParam.ParamSize] = double.Parse(
+                            tWaveData.Param[WaveParam.ParamSize] = double.Parse(
                                 m_ArbSetting.AddrToUnit(m_WaveData[i].Param[WaveParam.ParamSize], 0, false));
-                            ValEx.Param[WaveParam.ParamPeriod] = m_WaveData[i].Param[WaveParam.ParamPeriod];
-                            ValEx.Param[WaveParam.ParamPhase] = m_WaveData[i].Param[WaveParam.ParamPhase];
-                            ValEx.Param[WaveParam.ParamSymmetry] = m_WaveData[i].Param[WaveParam.ParamSymmetry];
-                            ValEx.Param[WaveParam.ParamDuty] = m_WaveData[i].Param[WaveParam.ParamDuty];
-                            ValEx.Param[WaveParam.ParamTrtf] = m_WaveData[i].Param[WaveParam.ParamTrtf];
-                            ValEx.ConstExp = m_WaveData[i].ConstExp;
-                            ValEx.MathExp = m_WaveData[i].MathExp;
+                            tWaveData.Param[WaveParam.ParamPeriod] = m_WaveData[i].Param[WaveParam.ParamPeriod];
+                            tWaveData.Param[WaveParam.ParamPhase] = m_WaveData[i].Param[WaveParam.ParamPhase];
+                            tWaveData.Param[WaveParam.ParamSymmetry] = m_WaveData[i].Param[WaveParam.ParamSymmetry];
+                            tWaveData.Param[WaveParam.ParamDuty] = m_WaveData[i].Param[WaveParam.ParamDuty];
+                            tWaveData.Param[WaveParam.ParamTrtf] = m_WaveData[i].Param[WaveParam.ParamTrtf];
+                            tWaveData.ConstExp = m_WaveData[i].ConstExp;
+                            tWaveData.MathExp = m_WaveData[i].MathExp;
 
                             strBuf = UCtrlCreate_Res.CrtFileParam00;
                             sw.WriteLine(strBuf);
@@ -2045,18 +2045,18 @@ namespace CreateWaveControl
                             // The numeric type is written first and is the value read back on
                             // load. The description from FileModeDescription is only for people
                             // reading the file.
-                            strBuf = ((int)ValEx.WaveType).ToString() + "\t\t" + UCtrlCreate_Res.CrtFileParam02 + "\t" + FileModeDescription[(int)WaveList[i].WaveType];
+                            strBuf = ((int)tWaveData.WaveType).ToString() + "\t\t" + UCtrlCreate_Res.CrtFileParam02 + "\t" + FileModeDescription[(int)WaveList[i].WaveType];
                             sw.WriteLine(strBuf);
-                            strBuf = ValEx.StartX.ToString() + "\t\t" + UCtrlCreate_Res.CrtFileParam03;
+                            strBuf = tWaveData.StartX.ToString() + "\t\t" + UCtrlCreate_Res.CrtFileParam03;
                             sw.WriteLine(strBuf);
-                            strBuf = ValEx.EndX.ToString() + "\t\t" + UCtrlCreate_Res.CrtFileParam04;
+                            strBuf = tWaveData.EndX.ToString() + "\t\t" + UCtrlCreate_Res.CrtFileParam04;
                             sw.WriteLine(strBuf);
                             // Writes all eight parameters in enum order, each followed by its
                             // label. The number of entries in FileParamNames must match this count
                             // of 8.
                             for (int j = 0; j < 8; j++)
                             {
-                                strBuf = ValEx.Param[(WaveParam)j].ToString() + FileParamNames[j];
+                                strBuf = tWaveData.Param[(WaveParam)j].ToString() + FileParamNames[j];
                                 sw.WriteLine(strBuf);
                             }
 
@@ -2064,7 +2064,7 @@ namespace CreateWaveControl
                             sw.WriteLine(strBuf);
                             // Spaces are removed from expressions. An empty expression is written
                             // as the CrtFileParam15 placeholder, so the line is never blank.
-                            strBuf = ValEx.MathExp.Replace(" ", "");
+                            strBuf = tWaveData.MathExp.Replace(" ", "");
                             if (strBuf == "")
                             {
                                 strBuf = UCtrlCreate_Res.CrtFileParam15;
@@ -2073,7 +2073,7 @@ namespace CreateWaveControl
 
                             strBuf = ("\t\t" + UCtrlCreate_Res.CrtFileParam14);
                             sw.WriteLine(strBuf);
-                            strBuf = ValEx.ConstExp.Replace(" ", "");
+                            strBuf = tWaveData.ConstExp.Replace(" ", "");
                             if (strBuf == "")
                             {
                                 strBuf = UCtrlCreate_Res.CrtFileParam15;
