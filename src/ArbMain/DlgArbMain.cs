@@ -513,19 +513,19 @@ namespace ArbMain
             }
 
             // The header is a fixed 326 bytes. Offsets not written below stay zero.
-            byte[] byData = new byte[326];
+            byte[] byData = new byte[ArbSetting.WDB_SYSTEMPART_SIZE];
 
             try
             {
                 // Header (fixed)
-                BitConverter.GetBytes(4096).CopyTo(byData, 90);//memory_width
-                BitConverter.GetBytes(65534).CopyTo(byData, 94);//memory_height
-                BitConverter.GetBytes(-32767).CopyTo(byData, 98);//memory_min
+                BitConverter.GetBytes(ArbSetting.WAVE_WIDTH).CopyTo(byData, 90);//memory_width
+                BitConverter.GetBytes(ArbSetting.WAVE_HEIGHT).CopyTo(byData, 94);//memory_height
+                BitConverter.GetBytes(ArbSetting.WAVE_MIN).CopyTo(byData, 98);//memory_min
                 // This write must follow the one at 98. -32767 goes in as a 4-byte int and fills
                 // bytes 98..101, and the 32767 written here replaces bytes 100..103. Read back as
                 // Int16, offset 98 gives -32767 and offset 100 gives 32767. In the reverse order,
                 // offset 100 would read back as -1.
-                BitConverter.GetBytes(32767).CopyTo(byData, 100);//memory_max
+                BitConverter.GetBytes(ArbSetting.WAVE_MAX).CopyTo(byData, 100);//memory_max
 
                 // Frequency
                 BitConverter.GetBytes(m_ArbSetting.Freq).CopyTo(byData, 138);//system_set_freq
@@ -562,9 +562,9 @@ namespace ArbMain
 
                 // The buffer is pinned so its address stays fixed while the native call fills or
                 // reads the header.
-                fixed (byte* publicByte = byData)
+                fixed (byte* pbyData = byData)
                 {
-                    int retErr = Declare.DllFunc.Save0105File(strFileName, (IntPtr)publicByte, UCtrl_MainWave.MemHndl);
+                    int retErr = Declare.DllFunc.Save0105File(strFileName, (IntPtr)pbyData, UCtrl_MainWave.MemHndl);
                     if (retErr != 0)
                     {
                         ErrorMsgManager.ShowErrMessageBox(ErrorCode.FileWriteFailer);
@@ -626,13 +626,13 @@ namespace ArbMain
 
             // This runs before the read, so it also runs when the read fails.
             UCtrl_MainWave.EditUndoClickProcess();
-            byte[] byData = new byte[326];
+            byte[] byData = new byte[ArbSetting.WDB_SYSTEMPART_SIZE];
 
             try
             {
-                fixed (byte* publicByte = byData)
+                fixed (byte* pbyData = byData)
                 {
-                    int retErr = Declare.DllFunc.Read0105File(strFileName, (IntPtr)publicByte, UCtrl_MainWave.MemHndl);
+                    int retErr = Declare.DllFunc.Read0105File(strFileName, (IntPtr)pbyData, UCtrl_MainWave.MemHndl);
                     if (retErr != 0)
                     {
                         ErrorMsgManager.ShowErrMessageBox(ErrorCode.FileReadFailer);
