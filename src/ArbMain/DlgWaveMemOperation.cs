@@ -48,7 +48,7 @@ namespace ArbMain
         private void DlgWaveMemOperation_Load(object sender, EventArgs e)
         {
             // ｱﾄﾞﾚｽ設定処理
-            for (int number = 1; number <= 16; number++)
+            for (int number = 1; number <= DataArbMain.ArbSetting.MemoryNoMax; number++)
             {
                 // Items are boxed ints 1 to 16. The (int) cast in SelectedIndexChanged depends on
                 // that.

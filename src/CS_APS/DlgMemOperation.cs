@@ -140,7 +140,7 @@ namespace CS_APS
             if (m_Type == DataCommon.EnumRmtOpeCmd.Store)
             {
                 // Store and Recall both offer slots 1 to 30, added as boxed ints.
-                for (int n = 1; n <= 30; n++)
+                for (int n = 1; n <= DataRemote.DataRemoteMgr.MemoryNoMax; n++)
                 {
                     Cmb_ArbAddr.Items.Add(n);
                 }
@@ -148,7 +148,7 @@ namespace CS_APS
             else if (m_Type == DataCommon.EnumRmtOpeCmd.Recall)
             {
                 //　Recallも同じ
-                for (int n = 1; n <= 30; n++)
+                for (int n = 1; n <= DataRemote.DataRemoteMgr.MemoryNoMax; n++)
                 {
                     Cmb_ArbAddr.Items.Add(n);
                 }
