@@ -275,7 +275,7 @@ namespace ElasticControl
             // close btn 있다면 이벤트 호출 
             if (m_CloseBtnHdr != null)
             {
-                m_CloseBtnHdr.Invoke((UserControl)this, (Button)sender);
+                m_CloseBtnHdr.Invoke(this, (Button)sender);
             }
         }
         /// <summary>
@@ -291,7 +291,7 @@ namespace ElasticControl
             // close btn 있다면 이벤트 호출 
             if (m_CloseBtnHdr != null)
             {
-                m_CloseBtnHdr.Invoke((UserControl)this, (Button)sender);
+                m_CloseBtnHdr.Invoke(this, (Button)sender);
             }
         }
         /// <summary>

@@ -773,7 +773,7 @@ namespace MainWaveControl
         {
             double nData;
             double dPos;
-            double width;
+            double dPosB;
             double localMarkWidth;
 
             // Typed text is converted to an address and rounded to a whole number before it is
@@ -791,11 +791,11 @@ namespace MainWaveControl
                 localMarkWidth = MarkWidth;
 
                 dPos = nData;
-                width = dPos + localMarkWidth;
+                dPosB = dPos + localMarkWidth;
 
                 // In scope mode the width is kept. If it would run past 4096, the pair is shifted
                 // so that B = 4096.
-                if (width > 4096)
+                if (dPosB > 4096)
                 {
                     MarkPosA = 4096 - localMarkWidth;
                     MarkPosB = 4096;
@@ -1341,7 +1341,7 @@ namespace MainWaveControl
 
                 // The handle returned is the previously selected pen. It is put back before the
                 // pen is deleted in the finally block.
-                IntPtr hdcWnd = DllFunc.SelectObject(TempPtr, dPen);
+                IntPtr hOldPen = DllFunc.SelectObject(TempPtr, dPen);
 
                 DllFunc.W_DrawWave2(TempPtr,
                                     m_MemManager[m_nDisp].GetMemHndl(),
@@ -1349,7 +1349,7 @@ namespace MainWaveControl
                                     m_DispArea.Width, m_DispArea.Height,
                                     Pic_Wave.ClientSize.Width, Pic_Wave.ClientSize.Height);
 
-                DllFunc.SelectObject(TempPtr, hdcWnd);
+                DllFunc.SelectObject(TempPtr, hOldPen);
             }
             catch
             {
@@ -1393,7 +1393,7 @@ namespace MainWaveControl
                 {
                     if (markerBPen != null)
                     {
-                        ((IDisposable)markerBPen).Dispose();
+                        markerBPen.Dispose();
                     }
                 }
             }
@@ -1415,7 +1415,7 @@ namespace MainWaveControl
                 {
                     if (markerAPen != null)
                     {
-                        ((IDisposable)markerAPen).Dispose();
+                        markerAPen.Dispose();
                     }
                 }
             }
@@ -1467,7 +1467,7 @@ namespace MainWaveControl
             {
                 if (pen != null)
                 {
-                    ((IDisposable)pen).Dispose();
+                    pen.Dispose();
                 }
             }
 
@@ -1519,12 +1519,12 @@ namespace MainWaveControl
             {
                 if (penSelect != null)
                 {
-                    ((IDisposable)penSelect).Dispose();
+                    penSelect.Dispose();
                     penSelect = null;
                 }
                 if (penLine != null)
                 {
-                    ((IDisposable)penLine).Dispose();
+                    penLine.Dispose();
                     penLine = null;
                 }
             }
@@ -1570,7 +1570,7 @@ namespace MainWaveControl
             // Addresses per pixel times x plus the left edge of the view, clamped to that view.
             // For example, with view 0–4096 and width 512, x = 64 gives 512.
             double RatioX = (double)m_DispArea.Width / (double)Pic_Wave.ClientSize.Width;
-            double dAddr = (double)(RatioX * nCurX + m_DispArea.Left);
+            double dAddr = RatioX * nCurX + m_DispArea.Left;
 
             if (dAddr <= m_DispArea.Left)
             {
@@ -1590,7 +1590,7 @@ namespace MainWaveControl
             // to ±32767, so a full view of height 65534 spans +32767 down to -32767.
             double dMax = 32767;
             double RatioY = (double)m_DispArea.Height / (double)Pic_Wave.ClientSize.Height;
-            double dData = (double)(dMax - (RatioY * nCurY + m_DispArea.Top));
+            double dData = dMax - (RatioY * nCurY + m_DispArea.Top);
 
             if (dData <= -dMax)
             {
@@ -1837,7 +1837,7 @@ namespace MainWaveControl
                         }
 
                         TmpPtr = graph.GetHdc();
-                        IntPtr hdcWnd = DllFunc.SelectObject(TmpPtr, dotPen);
+                        IntPtr hOldPen = DllFunc.SelectObject(TmpPtr, dotPen);
                         // The second pen replaces the first, so the wave is drawn with the second
                         // pen. The handle saved from the first select is the one put back.
                         DllFunc.SelectObject(TmpPtr, dPen);
@@ -1846,7 +1846,7 @@ namespace MainWaveControl
                                     m_DispArea.X, m_DispArea.Y,
                                     m_DispArea.Width, m_DispArea.Height,
                                     bitmap.Width, bitmap.Height);
-                        DllFunc.SelectObject(TmpPtr, hdcWnd);
+                        DllFunc.SelectObject(TmpPtr, hOldPen);
                     }
                     catch
                     {

@@ -634,7 +634,7 @@ namespace SubWaveControl
 			// triangle and square, which adjusts symmetry or duty. Only a plain left press starts
 			// a drag, and never in expression mode.
 			double	rad;
-			double	dlided;
+			double	dHalfWidth;
 
 			//---------------------------
 			// 式演算モードはC マウス操作の反応なし
@@ -656,7 +656,7 @@ namespace SubWaveControl
 			// 編集したい場所を識別
 			//---------------------------
 			rad = this.ClientSize.Height / (double)4;
-			dlided = this.ClientSize.Width / (double)2;
+			dHalfWidth = this.ClientSize.Width / (double)2;
 
 			if(e.Y < (ClientSize.Height-rad) && e.Y > rad)	// 中間
 			{
@@ -667,7 +667,7 @@ namespace SubWaveControl
 				//---------------------------
 				// 右側
 				//---------------------------
-				if(e.X > dlided)
+				if(e.X > dHalfWidth)
 				{
 					if(WaveData.WaveType == CreateMode.Mode_Triangle ||	
 						WaveData.WaveType == CreateMode.Mode_Square)	// Sym/Dut
@@ -707,7 +707,7 @@ namespace SubWaveControl
 		public void MouseMoveProcess(ref TypeWaveData WaveData, System.Windows.Forms.MouseEventArgs e)
 		{
 			double	rad;
-			double	dlided;
+			double	dHalfWidth;
 
 			//---------------------------
 			// 式演算モードはC マウス操作の反応なし
@@ -721,7 +721,7 @@ namespace SubWaveControl
 			// 上下端 中間 右 左 で カーソルを変更
 			//---------------------------
 			rad = this.ClientSize.Height / (double)4;
-			dlided = this.ClientSize.Width / (double)2;
+			dHalfWidth = this.ClientSize.Width / (double)2;
 
 			// Same zones as MouseDownProcess; the cursor follows the pointer, but a running drag
 			// keeps the mode chosen at press time.
@@ -730,7 +730,7 @@ namespace SubWaveControl
 				//---------------------------
 				// 右側
 				//---------------------------
-				if(e.X > dlided)
+				if(e.X > dHalfWidth)
 				{
 					if(WaveData.WaveType == CreateMode.Mode_Triangle ||	
 						WaveData.WaveType == CreateMode.Mode_Square)	// Sym/Dut
