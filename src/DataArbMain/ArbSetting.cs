@@ -704,11 +704,9 @@ namespace DataArbMain
 				
 
 				case EnumArbUnitTypeX.User:
-					double Addr = 0;
 					// This divides by the span max - min of the user X axis.
 					double dB = WAVE_WIDTH / (m_Setting.userx.dMaxVal - m_Setting.userx.dMinVal);
-					Addr = EngVal(strWidth) * dB;
-					return(Addr);
+					return(EngVal(strWidth) * dB);
 
 				default:
 					break;
@@ -766,16 +764,16 @@ namespace DataArbMain
 		{
 			if (strData=="" || strData==null) return 0;
 
-			int	nUmt;
+			int	nPrefix;
 			// The last character is looked up in "afpnum kMGT"; index 6 is the space, so the
 			// multiplier is 10^((index-6)*3), e.g. "5k" gives 5 * 10^3 and "2u" gives 2 * 10^-6.
 			// Index 0 ('a') fails the > 0 test below, so an atto suffix is not scaled.
-			nUmt = "afpnum kMGT".IndexOf(strData.Substring(strData.Length - 1));
-			if (nUmt > 0)
+			nPrefix = "afpnum kMGT".IndexOf(strData.Substring(strData.Length - 1));
+			if (nPrefix > 0)
 			{
                 // Val stops at the first non-numeric character, so the suffix itself is ignored
                 // when reading the mantissa.
-                return Val(strData) * Math.Pow(10.0f, (nUmt - 6) * 3);
+                return Val(strData) * Math.Pow(10.0f, (nPrefix - 6) * 3);
 			}
 			else
 			{
@@ -851,8 +849,8 @@ namespace DataArbMain
 					strNum = "0 ";
 				}
 			} else {
-				int nWork;
-				nWork = Math.Sign(dData);
+				int nSign;
+				nSign = Math.Sign(dData);
 				dData = Math.Abs(dData);
 
 				if (dData > 1e-18 && dData < 1e12) {
@@ -860,7 +858,7 @@ namespace DataArbMain
 					nMag = (Int32)Math.Floor(dFloor / 3);
 
 					//指数調整
-					dData = nWork * dData * Math.Pow(10, nMag * (-3));
+					dData = nSign * dData * Math.Pow(10, nMag * (-3));
 
 					//数値化
 					strWork = LocalFmt(dData, nColms + 2);
