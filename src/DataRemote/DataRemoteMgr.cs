@@ -989,14 +989,14 @@ namespace DataRemote {
         m_strLogFile = "";
 
         // クリア状況の通知
-        if (m_ChangeLogDataHdr != null && m_frmParent != null) m_frmParent.BeginInvoke((ChangeLogDataHdr)m_ChangeLogDataHdr, EnumDataLogNoticeID.State);
+        if (m_ChangeLogDataHdr != null && m_frmParent != null) m_frmParent.BeginInvoke(m_ChangeLogDataHdr, EnumDataLogNoticeID.State);
       }
     }
     // 【ログ記録停止】
     public void StopMeasLog() {
       lock (this) {
         // 停止状況の通知
-        if (m_ChangeLogDataHdr != null && m_frmParent != null) m_frmParent.BeginInvoke((ChangeLogDataHdr)m_ChangeLogDataHdr, EnumDataLogNoticeID.State);
+        if (m_ChangeLogDataHdr != null && m_frmParent != null) m_frmParent.BeginInvoke(m_ChangeLogDataHdr, EnumDataLogNoticeID.State);
       }
     }
     // 【ログ記録追加】
@@ -1008,7 +1008,7 @@ namespace DataRemote {
         m_LoggingWork.Add(strLog);
 
         // 更新状況の通知
-        if (m_ChangeLogDataHdr != null && m_frmParent != null) m_frmParent.BeginInvoke((ChangeLogDataHdr)m_ChangeLogDataHdr, EnumDataLogNoticeID.Update);
+        if (m_ChangeLogDataHdr != null && m_frmParent != null) m_frmParent.BeginInvoke(m_ChangeLogDataHdr, EnumDataLogNoticeID.Update);
 
         // File rows are queued apart from the display buffer, so GetLogData clearing that buffer
         // does not affect file output.
@@ -1057,7 +1057,7 @@ namespace DataRemote {
         m_strLogFile = "";
 
         // クリア状況の通知
-        if (m_ChangeLogDataHdr != null && m_frmParent != null) m_frmParent.BeginInvoke((ChangeLogDataHdr)m_ChangeLogDataHdr, EnumDataLogNoticeID.Init);
+        if (m_ChangeLogDataHdr != null && m_frmParent != null) m_frmParent.BeginInvoke(m_ChangeLogDataHdr, EnumDataLogNoticeID.Init);
       }
     }
 
@@ -1204,7 +1204,7 @@ namespace DataRemote {
       if (m_frmParent == null || m_ChangeRmtDataHdr == null) return;
       // Posted asynchronously, so handlers run after the lock is released and must read current
       // values through the properties.
-      m_frmParent.BeginInvoke((ChangeRmtDataHdr)m_ChangeRmtDataHdr, new Object[] { id });
+      m_frmParent.BeginInvoke(m_ChangeRmtDataHdr, new Object[] { id });
     }
 
     #endregion
