@@ -158,22 +158,22 @@ namespace DataSequence {
                     return false;
                 }
 
-                bool is_mode_ok = true;
+                bool is_model_ok = true;
                 // 保存時の機種情報と現在の機種が異なるかのチェック
                 if (set.model != DataCommon.EnumTextMgr.GetDispText(m_pCmnData.Model)) {// 同じでない
                     // Files saved under these model names are accepted only on APS_1102. EC1000SA
                     // is accepted only on the first model in EnumModel. Any other mismatch rejects
                     // the file.
                     if (set.model == "EC1000S" || set.model == "EC750S") {//baseModelがEC1000Sのとき
-                        is_mode_ok = m_pCmnData.Model == EnumModel.APS_1102;//1102ならOK
+                        is_model_ok = m_pCmnData.Model == EnumModel.APS_1102;//1102ならOK
                     } else if (set.model == "EC1000SA") {
-                        is_mode_ok = m_pCmnData.Model == default(EnumModel);//先頭の機種ならOK
+                        is_model_ok = m_pCmnData.Model == default(EnumModel);//先頭の機種ならOK
                     } else {
-                        is_mode_ok = false;//でなければNG
+                        is_model_ok = false;//でなければNG
                     }
                 }
                 // モードが正しくない場合は何もしない
-                if (!is_mode_ok) {
+                if (!is_model_ok) {
                     err_reason = String.Format(CS_APS.src._12.UI_Sequence.FormSequence.FormSequence_Res.FileLoadErr_Model, set.model);
                     return false;
                 }
@@ -419,7 +419,7 @@ namespace DataSequence {
                 // A new step is a copy of the default step for the current range, so it starts
                 // with that range's table defaults.
                 tagStepData step = new tagStepData(m_DefaultStepData[(byte)m_Setting.rng]);
-                step.no = m_Setting.datalist.Count + 1; //Sec.24 修正
+                step.no = m_Setting.datalist.Count + 1;
                 m_Setting.datalist.Add(step);
             }
             return true;
@@ -1169,26 +1169,24 @@ namespace DataSequence {
                 for (int i = 0; i < m_Setting.datalist.Count; i++) {
                     // 共通データ部
                     GetStepCommonData(i, EnumCmnDataID.time, out setstr);
-                    // The range tables are indexed by position here. The numbers match the enum
-                    // order used in the comments above.
-                    tagDataRange r = m_Table.cmn_rng[(byte)m_Setting.rng][0];
+                    tagDataRange r = m_Table.cmn_rng[(byte)m_Setting.rng][(int)EnumCmnDataID.time];
                     int val;
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepCommonData(i, EnumCmnDataID.end_phase, out setstr);
-                    r = m_Table.cmn_rng[(byte)m_Setting.rng][1];
+                    r = m_Table.cmn_rng[(byte)m_Setting.rng][(int)EnumCmnDataID.end_phase];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepCommonData(i, EnumCmnDataID.end_phase_enable, out setstr);
-                    r = m_Table.cmn_rng[(byte)m_Setting.rng][2];
+                    r = m_Table.cmn_rng[(byte)m_Setting.rng][(int)EnumCmnDataID.end_phase_enable];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepCommonData(i, EnumCmnDataID.terminate, out setstr);
-                    r = m_Table.cmn_rng[(byte)m_Setting.rng][3];
+                    r = m_Table.cmn_rng[(byte)m_Setting.rng][(int)EnumCmnDataID.terminate];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepCommonData(i, EnumCmnDataID.jump_step, out setstr);
-                    r = m_Table.cmn_rng[(byte)m_Setting.rng][4];
+                    r = m_Table.cmn_rng[(byte)m_Setting.rng][(int)EnumCmnDataID.jump_step];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
                     // A jump or branch target above the step count fails the check.
                     if (val > m_Setting.datalist.Count) {
@@ -1196,18 +1194,18 @@ namespace DataSequence {
                     }
 
                     GetStepCommonData(i, EnumCmnDataID.jump_num, out setstr);
-                    r = m_Table.cmn_rng[(byte)m_Setting.rng][6];
+                    r = m_Table.cmn_rng[(byte)m_Setting.rng][(int)EnumCmnDataID.jump_num];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepCommonData(i, EnumCmnDataID.branch0_jump, out setstr);
-                    r = m_Table.cmn_rng[(byte)m_Setting.rng][7];
+                    r = m_Table.cmn_rng[(byte)m_Setting.rng][(int)EnumCmnDataID.branch0_jump];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
                     if (val > m_Setting.datalist.Count) {
                         isTrue = false;
                     }
 
                     GetStepCommonData(i, EnumCmnDataID.branch1_jump, out setstr);
-                    r = m_Table.cmn_rng[(byte)m_Setting.rng][9];
+                    r = m_Table.cmn_rng[(byte)m_Setting.rng][(int)EnumCmnDataID.branch1_jump];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
                     if (val > m_Setting.datalist.Count) {
                         isTrue = false;
@@ -1215,55 +1213,55 @@ namespace DataSequence {
 
                     // 区間データ部
                     GetStepAreaData(i, EnumAreaDataID.freq, out setstr);
-                    r = m_Table.area_rng[(byte)m_Setting.rng][0];
+                    r = m_Table.area_rng[(byte)m_Setting.rng][(int)EnumAreaDataID.freq];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.freq_mode, out setstr);
-                    r = m_Table.area_rng[(byte)m_Setting.rng][1];
+                    r = m_Table.area_rng[(byte)m_Setting.rng][(int)EnumAreaDataID.freq_mode];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.offset, out setstr);
-                    r = m_Table.area_rng[(byte)m_Setting.rng][5];
+                    r = m_Table.area_rng[(byte)m_Setting.rng][(int)EnumAreaDataID.offset];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.offset_mode, out setstr);
-                    r = m_Table.area_rng[(byte)m_Setting.rng][6];
+                    r = m_Table.area_rng[(byte)m_Setting.rng][(int)EnumAreaDataID.offset_mode];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.volt_vrms, out setstr);
-                    r = m_Table.area_rng[(byte)m_Setting.rng][2];
+                    r = m_Table.area_rng[(byte)m_Setting.rng][(int)EnumAreaDataID.volt_vrms];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.volt_vpp, out setstr);
-                    r = m_Table.area_rng[(byte)m_Setting.rng][3];
+                    r = m_Table.area_rng[(byte)m_Setting.rng][(int)EnumAreaDataID.volt_vpp];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.volt_mode, out setstr);
-                    r = m_Table.area_rng[(byte)m_Setting.rng][4];
+                    r = m_Table.area_rng[(byte)m_Setting.rng][(int)EnumAreaDataID.volt_mode];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.wave, out setstr);
-                    r = m_Table.area_rng[(byte)m_Setting.rng][7];
+                    r = m_Table.area_rng[(byte)m_Setting.rng][(int)EnumAreaDataID.wave];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.wave_mode, out setstr);
-                    r = m_Table.area_rng[(byte)m_Setting.rng][8];
+                    r = m_Table.area_rng[(byte)m_Setting.rng][(int)EnumAreaDataID.wave_mode];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.start_phase, out setstr);
-                    r = m_Table.area_rng[(byte)m_Setting.rng][9];
+                    r = m_Table.area_rng[(byte)m_Setting.rng][(int)EnumAreaDataID.start_phase];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.start_phase_mode, out setstr);
-                    r = m_Table.area_rng[(byte)m_Setting.rng][10];
+                    r = m_Table.area_rng[(byte)m_Setting.rng][(int)EnumAreaDataID.start_phase_mode];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.sync, out setstr);
-                    r = m_Table.area_rng[(byte)m_Setting.rng][11];
+                    r = m_Table.area_rng[(byte)m_Setting.rng][(int)EnumAreaDataID.sync];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
 
                     GetStepAreaData(i, EnumAreaDataID.sync_mode, out setstr);
-                    r = m_Table.area_rng[(byte)m_Setting.rng][12];
+                    r = m_Table.area_rng[(byte)m_Setting.rng][(int)EnumAreaDataID.sync_mode];
                     isTrue &= DataRangeChecker.Check(null, setstr, ref r, out val);
                 }
 
