@@ -42,9 +42,9 @@ namespace DataCommon
                 // num becomes the value's position in Enum.GetValues order. That order is sorted
                 // by the underlying value, not by declaration order.
                 int num = 0;
-                foreach (object obj2 in Enum.GetValues(type))
+                foreach (object enumValue in Enum.GetValues(type))
                 {
-                    if (obj2.Equals(objEnum))
+                    if (enumValue.Equals(objEnum))
                     {
                         break;
                     }
@@ -84,10 +84,10 @@ namespace DataCommon
         {
             try
             {
-                foreach (object obj2 in Enum.GetValues(type))
+                foreach (object enumValue in Enum.GetValues(type))
                 {
                     string name = "";
-                    object[] customAttributes = type.GetField(obj2.ToString()).GetCustomAttributes(typeof(CustomDisplayNameAttribute), false);
+                    object[] customAttributes = type.GetField(enumValue.ToString()).GetCustomAttributes(typeof(CustomDisplayNameAttribute), false);
                     if ((customAttributes != null) && (customAttributes.Length > 0))
                     {
                         CustomDisplayNameAttribute attribute = customAttributes[0] as CustomDisplayNameAttribute;
@@ -99,7 +99,7 @@ namespace DataCommon
                     else
                     {
                         // A member without the attribute is compared by its plain name.
-                        name = obj2.ToString();
+                        name = enumValue.ToString();
                     }
                     if (strObjName == name)
                     {
@@ -108,16 +108,16 @@ namespace DataCommon
                         switch (Type.GetTypeCode(type))
                         {
                             case TypeCode.Byte:
-                                return Convert.ToByte(obj2);
+                                return Convert.ToByte(enumValue);
 
                             case TypeCode.UInt16:
-                                return Convert.ToUInt16(obj2);
+                                return Convert.ToUInt16(enumValue);
 
                             case TypeCode.Int16:
-                                return Convert.ToInt16(obj2);
+                                return Convert.ToInt16(enumValue);
 
                             case TypeCode.Int32:
-                                return Convert.ToInt32(obj2);
+                                return Convert.ToInt32(enumValue);
                         }
                         return -1;
                     }

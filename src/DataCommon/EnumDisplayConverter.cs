@@ -73,10 +73,10 @@ namespace DataCommon
                 return null;
             }
             Attribute customAttribute = Attribute.GetCustomAttribute(fi, typeof(DataCommon.CustomDisplayNameAttribute));
-            DataCommon.CustomDisplayNameAttribute attribute2 = customAttribute as DataCommon.CustomDisplayNameAttribute;
-            if (attribute2 != null)
+            DataCommon.CustomDisplayNameAttribute attribute = customAttribute as DataCommon.CustomDisplayNameAttribute;
+            if (attribute != null)
             {
-                return attribute2.DisplayName;
+                return attribute.DisplayName;
             }
             return null;
         }

@@ -375,7 +375,7 @@ namespace Utility
                 return false;
             }
 
-            Double sum = 0;;
+            Double sumSquares = 0;;
             Double sumValue = 0;
 
             //正常に測定できているDataのみ
@@ -383,7 +383,7 @@ namespace Utility
             {
                 if (result[i] == 1)
                 {
-                    sum += value[i] * value[i];
+                    sumSquares += value[i] * value[i];
                     sumValue += value[i];
                     n++;
                 }
@@ -392,7 +392,7 @@ namespace Utility
             if (n > 1)
             {
                 // Uses the single-pass formula (sum of squares - sum^2/n)/(n-1).
-                Double v = (sum - (sumValue * sumValue / n)) / (n - 1);
+                Double v = (sumSquares - (sumValue * sumValue / n)) / (n - 1);
                 // Rounding can push the variance slightly below zero for nearly equal values, and
                 // Math.Sqrt would then return NaN.
                 if (v < 0)
