@@ -728,8 +728,8 @@ namespace RCComm
 					{
 						// The wave type and input sync type are returned as text and turned into
 						// their numeric value before being stored.
-						int wave = DataCommon.EnumTextMgr.GetCmdPrmValue(recevStr, typeof(EnumWaveType));
-						recevStr = wave.ToString();
+						recevStr = DataCommon.EnumTextMgr.GetCmdPrmValue(
+							recevStr, typeof(EnumWaveType)).ToString();
 					}
 					else if (dataid == EnumCommonDataID.inp_sync_type)
 					{
