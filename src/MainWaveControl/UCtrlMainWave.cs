@@ -527,7 +527,12 @@ namespace MainWaveControl
             {
                 case DrugMark.A:
                     // The mouse address is cut to a whole number before it is applied. Markers
-                    // dragged by mouse always sit on whole addresses.
+                    // dragged by mouse always sit on whole addresses. In scope mode B is first
+                    // opened to the end, so that A is not clamped to the old B.
+                    if (Chk_Scope.Checked)
+                    {
+                        this.MarkPosB = 4096;
+                    }
                     this.MarkPosA = nX;
                     // In scope mode the width is fixed. The width is read before A is moved, then
                     // B follows. If B would pass 4096, the whole pair is pushed back so that B
@@ -550,6 +555,11 @@ namespace MainWaveControl
                     break;
 
                 case DrugMark.B:
+                    // In scope mode A is first opened to 0, so that B is not clamped to the old A.
+                    if (Chk_Scope.Checked)
+                    {
+                        this.MarkPosA = 0;
+                    }
                     this.MarkPosB = nX;
                     if (Chk_Scope.Checked)
                     {
@@ -700,6 +710,10 @@ namespace MainWaveControl
             switch (m_DrugMode)
             {
                 case DrugMark.A:
+                    if (Chk_Scope.Checked)
+                    {
+                        this.MarkPosB = 4096;
+                    }
                     this.MarkPosA = nX;
                     if (Chk_Scope.Checked)
                     {
@@ -717,6 +731,10 @@ namespace MainWaveControl
                     Txt_MarkA1.Text = m_ArbSetting.DataToUnit(WaveDataA);
                     break;
                 case DrugMark.B:
+                    if (Chk_Scope.Checked)
+                    {
+                        this.MarkPosA = 0;
+                    }
                     this.MarkPosB = nX;
                     if (Chk_Scope.Checked)
                     {
@@ -794,7 +812,9 @@ namespace MainWaveControl
                 dPosB = dPos + localMarkWidth;
 
                 // In scope mode the width is kept. If it would run past 4096, the pair is shifted
-                // so that B = 4096.
+                // so that B = 4096. B is first opened to the end, so that A is not clamped to the
+                // old B.
+                MarkPosB = 4096;
                 if (dPosB > 4096)
                 {
                     MarkPosA = 4096 - localMarkWidth;
@@ -834,7 +854,8 @@ namespace MainWaveControl
                 localMarkWidth = MarkWidth;
 
                 // In scope mode the width is kept. If A would drop below 0, the pair is shifted so
-                // that A = 0.
+                // that A = 0. B is first opened to the end, so that A is not clamped to the old B.
+                MarkPosB = 4096;
                 dPos = nData - localMarkWidth;
                 if (dPos < 0)
                 {
@@ -972,7 +993,9 @@ namespace MainWaveControl
             CompWaveX(Elastic.m_dStartX, Elastic.m_dEndX - Elastic.m_dStartX);
 
             // The markers are set to the smaller and larger of start and end, so a span entered in
-            // reverse still keeps A less than or equal to B.
+            // reverse still keeps A less than or equal to B. B is first opened to the end, so that
+            // A is not clamped to the old B.
+            MarkPosB = 4096;
             if (Elastic.m_dStartX <= Elastic.m_dEndX)
             {
                 MarkPosA = Elastic.m_dStartX;
@@ -1198,10 +1221,10 @@ namespace MainWaveControl
                 // copies the 65536-word buffer allocated in the constructor, with markers still at
                 // their defaults of 0 and 4096.
                 m_MemManager[m_nDisp].CopyMemory(m_MemManager[1 - m_nDisp].GetMemHndl(), 0, 0, 4096);
-                // MarkPosA is set before MarkPosB. Each setter clamps against the other marker, so
-                // reversing the order could clip the restored range.
-                MarkPosA = m_MarkPos[1 - m_nDisp].addrA;
-                MarkPosB = m_MarkPos[1 - m_nDisp].addrB;
+                // The saved pair is written back as it was saved. Through the setters, each
+                // marker would be clamped against the other marker's current place.
+                m_MarkPos[m_nDisp].addrA = m_MarkPos[1 - m_nDisp].addrA;
+                m_MarkPos[m_nDisp].addrB = m_MarkPos[1 - m_nDisp].addrB;
             }
         }
 

@@ -243,6 +243,31 @@ namespace CS_APS.Tests
             Assert.Equal(m_Sine[1], m_Wave.GetWaveData(1));
         }
 
+        // Each typed stretch range starts again from the section marked on entry, and the markers follow it.
+        [Fact]
+        public void StretchPreviewsStartFromTheSectionMarkedOnEntry()
+        {
+            CreateSine();
+            m_Wave.MarkPosA = 2000;
+            m_Wave.MarkPosB = 3000;
+            Click(m_Dlg, "Btn_Elastic");
+            TextBox[] x = Get<TextBox[]>(Find<Control>(m_Dlg, "UCtrl_Elastic"), "Txt_X");
+            Action<int, string> type = (i, text) =>
+            {
+                x[i].Text = text;
+                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(x[i], new object[] { EventArgs.Empty });
+            };
+            type(0, "0");
+            type(1, "1000");
+            type(1, "1500");
+            Assert.Equal(m_Sine[2500], m_Wave.GetWaveData(750));
+            Assert.Equal(1500, m_Wave.MarkPosB);
+            type(1, "4000");
+            type(0, "3500");
+            Assert.Equal(3500, m_Wave.MarkPosA);
+            Assert.Equal(4000, m_Wave.MarkPosB);
+        }
+
         [Fact]
         public void CalcAddsThePastedWaveOnTheMarkedRange()
         {
@@ -330,6 +355,22 @@ namespace CS_APS.Tests
             drag(pic.Left + pic.Width / 8, pic.Left + pic.Width / 4);
             Assert.InRange(m_Wave.MarkPosA, 2000, 2100);
             Assert.Equal(3000, m_Wave.MarkPosB);
+
+            // Keeping the width, a marker moved past the other one takes the pair along, typed or dragged.
+            Find<CheckBox>(m_Wave, "Chk_Scope").Checked = true;
+            m_Wave.MarkPosA = 1000;
+            m_Wave.MarkPosB = 1100;
+            TextBox markA = Find<TextBox>(m_Wave, "Txt_MarkA0");
+            markA.Text = "3000";
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(markA, new object[] { EventArgs.Empty });
+            Assert.Equal(new[] { 3000.0, 3100.0 }, new[] { m_Wave.MarkPosA, m_Wave.MarkPosB });
+            m_Wave.MarkPosA = 1000;
+            m_Wave.MarkPosB = 1100;
+            m_Wave.Refresh();
+            Application.DoEvents();
+            drag(tab(DrugMark.A), middle);
+            Assert.InRange(m_Wave.MarkPosA, 2000, 2100);
+            Assert.Equal(m_Wave.MarkPosA + 100, m_Wave.MarkPosB);
         }
 
         // The create list: an enabled page keeps its own type when the pages are stepped through.
