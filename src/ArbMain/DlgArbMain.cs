@@ -556,7 +556,7 @@ namespace ArbMain
 
                 // GetEncoding(0) is the system's default ANSI code page. Each name has an 8-byte
                 // slot, and the Y name's slot ends at byte 326. A longer Y name makes CopyTo
-                // throw, and the catch then returns false with no message.
+                // throw, and the catch then shows the write failure and returns false.
                 System.Text.Encoding.GetEncoding(0).GetBytes(m_ArbSetting.UserNameX).CopyTo(byData, 310);//user_xname
                 System.Text.Encoding.GetEncoding(0).GetBytes(m_ArbSetting.UserNameY).CopyTo(byData, 318);//user_zname
 
@@ -574,8 +574,9 @@ namespace ArbMain
             }
             catch
             {
-                // Any exception returns false with no message, and the file name is left
-                // unchanged.
+                // Any exception shows the write failure and returns false, and the file name is
+                // left unchanged.
+                ErrorMsgManager.ShowErrMessageBox(ErrorCode.FileWriteFailer);
                 return false;
             }
 
@@ -605,8 +606,9 @@ namespace ArbMain
             }
             catch
             {
-                // Any exception returns false with no message, and the file name is left
-                // unchanged.
+                // Any exception shows the write failure and returns false, and the file name is
+                // left unchanged.
+                ErrorMsgManager.ShowErrMessageBox(ErrorCode.FileWriteFailer);
                 return false;
             }
 

@@ -309,6 +309,9 @@ namespace CS_APS.Tests
                 Assert.Equal(arb.UserMinX, BitConverter.ToDouble(file, 276));
                 Assert.Equal(m_Sine[1024], BitConverter.ToInt16(file, 326 + 2 * 1024));
                 Assert.True((bool)Call("SaveTxtProcess", txt));
+                // A unit name longer than its 8-byte slot stops the save with the write-failure message.
+                arb.UserNameY = "Volts/div";
+                Assert.Equal(new[] { ErrorMsgManager.GetErrorMsg(ErrorCode.FileWriteFailer) }, Answer(() => Assert.False((bool)Call("SaveWdbProcess", wdb))));
 
                 Clear();
                 Assert.True((bool)Call("OpenWdbProcess", wdb));
