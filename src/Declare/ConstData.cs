@@ -211,7 +211,7 @@ namespace Declare
         //  SHFOLDER
         //
         [DllImport("shfolder.dll")]
-        public static extern int SHGetFolderPath(int hWndOwner, int nFolder, int hToken, int dwFlags, string pszPath);
+        public static extern int SHGetFolderPath(int hWndOwner, int nFolder, int hToken, int dwFlags, System.Text.StringBuilder pszPath);
 
         //
         // EVAL32
