@@ -73,6 +73,13 @@ namespace CS_APS.Tests
             Application.DoEvents();
         }
 
+        // Types text into the box and leaves it, as a user's Tab does.
+        static void Type(TextBox box, string text)
+        {
+            box.Text = text;
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+        }
+
         // Runs act, pressing the first button of each message box it shows; returns their texts.
         static List<string> Answer(Action act)
         {
@@ -252,18 +259,13 @@ namespace CS_APS.Tests
             m_Wave.MarkPosB = 3000;
             Click(m_Dlg, "Btn_Elastic");
             TextBox[] x = Get<TextBox[]>(Find<Control>(m_Dlg, "UCtrl_Elastic"), "Txt_X");
-            Action<int, string> type = (i, text) =>
-            {
-                x[i].Text = text;
-                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(x[i], new object[] { EventArgs.Empty });
-            };
-            type(0, "0");
-            type(1, "1000");
-            type(1, "1500");
+            Type(x[0], "0");
+            Type(x[1], "1000");
+            Type(x[1], "1500");
             Assert.Equal(m_Sine[2500], m_Wave.GetWaveData(750));
             Assert.Equal(1500, m_Wave.MarkPosB);
-            type(1, "4000");
-            type(0, "3500");
+            Type(x[1], "4000");
+            Type(x[0], "3500");
             Assert.Equal(3500, m_Wave.MarkPosA);
             Assert.Equal(4000, m_Wave.MarkPosB);
         }
@@ -363,9 +365,7 @@ namespace CS_APS.Tests
             Find<CheckBox>(m_Wave, "Chk_Scope").Checked = true;
             m_Wave.MarkPosA = 1000;
             m_Wave.MarkPosB = 1100;
-            TextBox markA = Find<TextBox>(m_Wave, "Txt_MarkA0");
-            markA.Text = "3000";
-            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(markA, new object[] { EventArgs.Empty });
+            Type(Find<TextBox>(m_Wave, "Txt_MarkA0"), "3000");
             Assert.Equal(new[] { 3000.0, 3100.0 }, new[] { m_Wave.MarkPosA, m_Wave.MarkPosB });
             m_Wave.MarkPosA = 1000;
             m_Wave.MarkPosB = 1100;
